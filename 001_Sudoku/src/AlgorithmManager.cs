@@ -5,6 +5,7 @@ using System.Net;
 using System.IO;
 using System.Drawing;
 using Sudoku.Properties;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -461,7 +462,7 @@ namespace Sudoku
 				{
 					crookAlgorithm.LoadBackupedTable();
 					GetHints();
-					Table.HideShownPattern();
+					RemoveShownPattern();
 					sudokuControl.UpdateTable(Table);
 				}
 		}

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -34,12 +35,12 @@ namespace Sudoku
             redCandidates = rc;
             redCandidateCells = rcc;
             // text is appended to, not assigned, so this relies on the starting value set by
-            // Pattern. The two cells in the label come from gcc[0] and gcc[2] and are written with
+            // Pattern. The two cells in the label come from gcc[0] and gcc[1] and are written with
             // no separator between them.
             text += "-> r" + (greenCandidateCells[0].i + 1).ToString() + "c" +
                         (greenCandidateCells[0].j + 1).ToString() +
-                        "r" + (greenCandidateCells[2].i + 1).ToString() + "c" +
-                        (greenCandidateCells[2].j + 1).ToString() + " (rejtett pár)";
+                        "r" + (greenCandidateCells[1].i + 1).ToString() + "c" +
+                        (greenCandidateCells[1].j + 1).ToString() + " (rejtett pár)";
 
         }
         protected override string getReportEntry(SudokuTable t)
@@ -47,7 +48,7 @@ namespace Sudoku
             string result2;
             switch (HouseType)
             {
-                case RectangleTypes.SOR:
+                case RectangleTypes.Row:
                     // The cells printed are gcc[0] and gcc[1] but the values printed are gc[0] and
                     // gc[2]; the names come from the shared table in AlgorithmManager, not from t.
                     result2 = "r" + (greenCandidateCells[0].i + 1) + " sorban r" +
@@ -58,7 +59,7 @@ namespace Sudoku
                         SudokuCell.ConvertCellDataToString(greenCandidates[0], AlgorithmManager.Instance.Table.M) + ", " +
                         SudokuCell.ConvertCellDataToString(greenCandidates[2], AlgorithmManager.Instance.Table.M) + " jel\\'f6ltekkel, ez\\'e9rt ezekb\\'f5l a cell\\'e1kb\\'f3l a t\\'f6bbi jel\\'f6lt kih\\'fazhat\\'f3:";
                      break;
-                case RectangleTypes.OSZLOP:
+                case RectangleTypes.Column:
                      result2 = "c" + (greenCandidateCells[0].j + 1) + " oszlopban r" +
                         (greenCandidateCells[0].i + 1) + "c" +
                         (greenCandidateCells[0].j + 1) +
@@ -94,7 +95,7 @@ namespace Sudoku
                 {
                     switch (HouseType)
                     {
-                        case RectangleTypes.BLOKK:
+                        case RectangleTypes.Box:
                             // Only gcc[0] and gcc[1] get code 5, so any other house cell gets 4
                             // even if it is in gcc.
                             if (i/t.N == greenCandidateCells[0].i/t.N && j/t.N == greenCandidateCells[0].j/t.N)
@@ -114,7 +115,7 @@ namespace Sudoku
                                 t.Cells[i, j].BackGroundColor = 3;
                             }
                             break;
-                        case RectangleTypes.OSZLOP:
+                        case RectangleTypes.Column:
                             if (j == greenCandidateCells[0].j)
                             {
                                 if (i == greenCandidateCells[0].i && j == greenCandidateCells[0].j ||
@@ -132,7 +133,7 @@ namespace Sudoku
                                 t.Cells[i, j].BackGroundColor = 3;
                             }
                             break;
-                        case RectangleTypes.SOR:
+                        case RectangleTypes.Row:
                             if (i == greenCandidateCells[0].i)
                             {
                                 if (i == greenCandidateCells[0].i && j == greenCandidateCells[0].j ||

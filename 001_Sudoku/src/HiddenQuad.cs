@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -166,12 +167,12 @@ namespace Sudoku
                                                     if (desCells.Count > 0)
                                                     {
                                                         HiddenQuadPattern p = new HiddenQuadPattern(0, redCandidates, redcells, desCand, desCells);
-                                                        p.HouseType = RectangleTypes.row;
+                                                        p.HouseType = RectangleTypes.Row;
                                                         // In SOLVE mode the removal is applied immediately,
                                                         // so later quads in this same pass see the reduced
                                                         // candidates. In any other mode the pattern is only
                                                         // recorded.
-                                                        if (AlgorithmManager.Instance.SolveState == SolveMode.SOLVE)
+                                                        if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
                                                         {
                                                             AlgorithmManager.Instance.ApplyPattern(p);
                                                         }
@@ -292,8 +293,8 @@ namespace Sudoku
                                                         HiddenQuadPattern p = new HiddenQuadPattern(0, redCandidates, redcells, desCand, desCells);
                                                         // HouseType tells the pattern which kind of house
                                                         // the quad was found in.
-                                                        p.HouseType = RectangleTypes.column;
-                                                        if (AlgorithmManager.Instance.SolveState == SolveMode.SOLVE)
+                                                        p.HouseType = RectangleTypes.Column;
+                                                        if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
                                                         {
                                                             AlgorithmManager.Instance.ApplyPattern(p);
                                                         }
@@ -424,8 +425,8 @@ namespace Sudoku
                                                     if (desCells.Count > 0)
                                                     {
                                                         HiddenQuadPattern p = new HiddenQuadPattern(0, redCandidates, redcells, desCand, desCells);
-                                                        p.HouseType = RectangleTypes.square;
-                                                        if (AlgorithmManager.Instance.SolveState == SolveMode.SOLVE)
+                                                        p.HouseType = RectangleTypes.Box;
+                                                        if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
                                                         {
                                                             AlgorithmManager.Instance.ApplyPattern(p);
                                                         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SudokuTypes;
 
 
 namespace Sudoku
@@ -85,13 +86,13 @@ namespace Sudoku
             //elkészítjük a hibajelentés tényleges szövegét:
             switch (HouseType)
             {
-                case RectangleTypes.SOR:
+                case RectangleTypes.Row:
                     // The house number is read from cell 0 alone.
                     result2 = "r" + (greenCandidateCells[0].i + 1) + " sorban " + cells +
                         " cell\\'e1k rejtett cellan\\'e9gyest alkotnak " +
                         nonusers + " jel\\'f6ltekkel, ez\\'e9rt ezekb\\'f5l a cell\\'e1kb\\'f3l a t\\'f6bbi jel\\'f6lt kih\\'fazhat\\'f3:";
                     break;
-                case RectangleTypes.OSZLOP:
+                case RectangleTypes.Column:
                     result2 = "c" + (greenCandidateCells[0].j + 1) + " oszlopban " + cells +
                         " cell\\'e1k rejtett cellan\\'e9gyest alkotnak " +
                         nonusers + " jel\\'f6ltekkel, ez\\'e9rt ezekb\\'f5l a cell\\'e1kb\\'f3l a t\\'f6bbi jel\\'f6lt kih\\'fazhat\\'f3:";
@@ -122,7 +123,7 @@ namespace Sudoku
                 {
                     switch (HouseType)
                     {
-                        case RectangleTypes.BLOKK:
+                        case RectangleTypes.Box:
                             if (i / t.N == greenCandidateCells[0].i / t.N && j / t.N == greenCandidateCells[0].j / t.N)
                             {
                                 // Exactly gcc[0..3] are tested, so fewer than four entries throws,
@@ -145,7 +146,7 @@ namespace Sudoku
                                 t.Cells[i, j].BackGroundColor = 3;
                             }
                             break;
-                        case RectangleTypes.OSZLOP:
+                        case RectangleTypes.Column:
                             if (j == greenCandidateCells[0].j)
                             {
                                 if (i == greenCandidateCells[0].i && j == greenCandidateCells[0].j ||
@@ -165,7 +166,7 @@ namespace Sudoku
                                 t.Cells[i, j].BackGroundColor = 3;
                             }
                             break;
-                        case RectangleTypes.SOR:
+                        case RectangleTypes.Row:
                             if (i == greenCandidateCells[0].i)
                             {
                                 if (i == greenCandidateCells[0].i && j == greenCandidateCells[0].j ||

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -56,9 +57,9 @@ namespace Sudoku
 			// contradictory, and an error pattern is raised.
 			if (count == 0 && !hasdata)
 				if (AlgorithmManager.Instance.SolveState == SolveStates.WritingData)
-					AlgorithmManager.Instance.ApplyPattern(new HiddenErrorPattern(new IntPair(i, 0), i, RectangleTypes.row, c));
+					AlgorithmManager.Instance.ApplyPattern(new HiddenErrorPattern(new IntPair(i, 0), i, RectangleTypes.Row, c));
 				else
-					AlgorithmManager.Instance.AddPattern(new HiddenErrorPattern(new IntPair(i, 0), i, RectangleTypes.row, c));
+					AlgorithmManager.Instance.AddPattern(new HiddenErrorPattern(new IntPair(i, 0), i, RectangleTypes.Row, c));
 
 			if (count == 1)
 				if (!patterns[i,writeIndex] || AlgorithmManager.Instance.SolveState == SolveStates.WritingData)
@@ -95,7 +96,7 @@ namespace Sudoku
 					List<int> icv = new List<int>();
 					icv.Add(c);
 					icl.Add(new IntPair(i, writeIndex));
-					HiddenSinglePattern p1 = new HiddenSinglePattern(c, icv, icl, dv, dc, RectangleTypes.row);
+					HiddenSinglePattern p1 = new HiddenSinglePattern(c, icv, icl, dv, dc, RectangleTypes.Row);
 					if (AlgorithmManager.Instance.SolveState == SolveStates.WritingData)
 					{
 						hit += @"\par" + System.Environment.NewLine + "  \\tabs\\tab -> " + p1.Text;
@@ -129,9 +130,9 @@ namespace Sudoku
 
 			if (count == 0 && !hasdata)
 				if (AlgorithmManager.Instance.SolveState == SolveStates.WritingData)
-					AlgorithmManager.Instance.ApplyPattern(new HiddenErrorPattern(new IntPair(0, j), j, RectangleTypes.column, c));
+					AlgorithmManager.Instance.ApplyPattern(new HiddenErrorPattern(new IntPair(0, j), j, RectangleTypes.Column, c));
 				else
-					AlgorithmManager.Instance.AddPattern(new HiddenErrorPattern(new IntPair(0, j), j, RectangleTypes.column, c));
+					AlgorithmManager.Instance.AddPattern(new HiddenErrorPattern(new IntPair(0, j), j, RectangleTypes.Column, c));
 
 			if (count == 1)
 				if (!patterns[writeIndex, j] || AlgorithmManager.Instance.SolveState == SolveStates.WritingData)
@@ -169,7 +170,7 @@ namespace Sudoku
 					List<int> icv = new List<int>();
 					icv.Add(c);
 					icl.Add(new IntPair(writeIndex, j));
-					HiddenSinglePattern p1 = new HiddenSinglePattern(c, icv, icl, dv, dc, RectangleTypes.column);
+					HiddenSinglePattern p1 = new HiddenSinglePattern(c, icv, icl, dv, dc, RectangleTypes.Column);
 					if (AlgorithmManager.Instance.SolveState == SolveStates.WritingData)
 					{
 						hit += @"\par" + System.Environment.NewLine + "  \\tabs\\tab -> " + p1.Text;
@@ -208,9 +209,9 @@ namespace Sudoku
 
 			if (count == 0 && !hasdata)
 				if (AlgorithmManager.Instance.SolveState == SolveStates.WritingData)
-					AlgorithmManager.Instance.ApplyPattern(new HiddenErrorPattern(new IntPair(i*t.N, j*t.N), i*t.N+j+1, RectangleTypes.box, c));
+					AlgorithmManager.Instance.ApplyPattern(new HiddenErrorPattern(new IntPair(i*t.N, j*t.N), i*t.N+j+1, RectangleTypes.Box, c));
 				else
-					AlgorithmManager.Instance.AddPattern(new HiddenErrorPattern(new IntPair(i * t.N, j * t.N), i * t.N + j + 1, RectangleTypes.box, c));
+					AlgorithmManager.Instance.AddPattern(new HiddenErrorPattern(new IntPair(i * t.N, j * t.N), i * t.N + j + 1, RectangleTypes.Box, c));
 
 			if (count == 1)
 				if (!patterns[writejIndex, writeiIndex] || AlgorithmManager.Instance.SolveState == SolveStates.WritingData)
@@ -245,7 +246,7 @@ namespace Sudoku
 					List<int> icv = new List<int>();
 					icv.Add(c);
 					icl.Add(new IntPair(writejIndex, writeiIndex));
-					HiddenSinglePattern p1 = new HiddenSinglePattern(c, icv, icl, dv, dc, RectangleTypes.box);
+					HiddenSinglePattern p1 = new HiddenSinglePattern(c, icv, icl, dv, dc, RectangleTypes.Box);
 					if (AlgorithmManager.Instance.SolveState == SolveStates.WritingData)
 					{
 						AlgorithmManager.Instance.ApplyPattern(p1);

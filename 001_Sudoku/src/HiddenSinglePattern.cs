@@ -33,10 +33,10 @@ namespace Sudoku
                 "=" + SudokuCell.ConvertCellDataToString(greenCandidates[0], AlgorithmManager.Instance.Table.M);
             // Any house type other than row or column is described as a box.
             switch (HouseType) {
-                    case RectangleTypes.HORIZONTAL:
+                    case RectangleTypes.Row:
                         text += " (rejtett a sorban)";
                         break;
-                    case RectangleTypes.VERTICAL:
+                    case RectangleTypes.Column:
                         text += " (rejtett az oszlopban)";
                         break;
                     default:
@@ -49,10 +49,10 @@ namespace Sudoku
         {
             String brickType;
             switch (this.HouseType) {
-                case RectangleTypes.HORIZONTAL:
+                case RectangleTypes.Row:
                     brickType = " a sorban";
                     break;
-                case RectangleTypes.VERTICAL:
+                case RectangleTypes.Column:
                     brickType = " az oszlopban";
                     break;
                 default:
@@ -91,13 +91,13 @@ namespace Sudoku
             for (int i = 0; i < t.M; i++)
                 for (int j = 0; j < t.M; j++) {
                     switch (this.HouseType) {
-                        case RectangleTypes.BLOCK:
+                        case RectangleTypes.Box:
                             t.Cells[i, j].BackGroundColor = BlockHouse(i, j, t.N);
                             break;
-                        case RectangleTypes.VERTICAL:
+                        case RectangleTypes.Column:
                             t.Cells[i, j].BackGroundColor = ColumnHouse(i, j, t.N);
                             break;
-                        case RectangleTypes.HORIZONTAL:
+                        case RectangleTypes.Row:
                             t.Cells[i, j].BackGroundColor = RowHouse(i, j, t.N);
                             break;
                     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -50,7 +51,7 @@ namespace Sudoku
                     li.Add(greenCandidateCells[i]);
                 }
             }
-            text += " tiszta hármas";
+            text += " rejtett hármas";
         }
         /// <summary>
         /// The result is RTF text, so Hungarian letters are written as \'xx escapes and the
@@ -96,14 +97,14 @@ namespace Sudoku
             //elkészítjük a hibajelentés tényleges szövegét:
             switch (HouseType)
             {
-                 case RectangleTypes.SOR:
+                 case RectangleTypes.Row:
                      // The row and column numbers come from cell 0 alone; the other green cells
                      // are taken to lie in the same house.
                      result2 = "r" + (greenCandidateCells[0].i + 1) + " sorban " + cells +
                          " cell\\'e1k rejtett cellah\\'e1rmast alkotnak " +
                          nonusers + " jel\\'f6ltekkel, ez\\'e9rt ezekb\\'f5l a cell\\'e1kb\\'f3l a t\\'f6bbi jel\\'f6lt kih\\'fazhat\\'f3:";
                      break;
-                case RectangleTypes.OSZLOP:
+                case RectangleTypes.Column:
                      result2 = "c" + (greenCandidateCells[0].j + 1) + " oszlopban " + cells +
                          " cell\\'e1k rejtett cellah\\'e1rmast alkotnak " +
                          nonusers + " jel\\'f6ltekkel, ez\\'e9rt ezekb\\'f5l a cell\\'e1kb\\'f3l a t\\'f6bbi jel\\'f6lt kih\\'fazhat\\'f3:";
@@ -140,11 +141,11 @@ namespace Sudoku
             {
                 for (int j = 0; j < t.M; j++)
                 {
-                    // A HouseType other than BLOKK, OSZLOP or SOR leaves the background untouched,
+                    // A HouseType other than Box, Column or Row leaves the background untouched,
                     // while the report text treats any such value as a block.
                     switch (HouseType)
                     {
-                        case RectangleTypes.BLOKK:
+                        case RectangleTypes.Box:
                             if (i/t.N == greenCandidateCells[0].i/t.N && j/t.N == greenCandidateCells[0].j/t.N)
                             {
                                 // This checks exactly gcc[0..2], so gcc needs at least three
@@ -166,7 +167,7 @@ namespace Sudoku
                                 t.Cells[i, j].BackGroundColor = 3;
                             }
                             break;
-                        case RectangleTypes.OSZLOP:
+                        case RectangleTypes.Column:
                             if (j == greenCandidateCells[0].j)
                             {
                                 if (i == greenCandidateCells[0].i && j == greenCandidateCells[0].j ||
@@ -185,7 +186,7 @@ namespace Sudoku
                                 t.Cells[i, j].BackGroundColor = 3;
                             }
 							break;
-						case RectangleTypes.SOR:
+						case RectangleTypes.Row:
                             if (i == greenCandidateCells[0].i)
                             {
                                 if (i == greenCandidateCells[0].i && j == greenCandidateCells[0].j ||

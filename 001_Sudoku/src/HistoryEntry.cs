@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -108,8 +109,7 @@ namespace Sudoku
             for (int i = 0; i < greenCandidates.Count; i++)
             {
                 // Green values are also cleared as cell data before being put back as candidates.
-                AlgorithmManager.Instance.Table.removeCellData(greenCandidateCells[i].i, greenCandidateCells[i].j,
-                    greenCandidates[i]);
+                AlgorithmManager.Instance.Table.setCellData(greenCandidateCells[i].i, greenCandidateCells[i].j, 0);
                 AlgorithmManager.Instance.Table.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].AddCandidate(greenCandidates[i]);
                 AlgorithmManager.Instance.Table.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], 0);
             }

@@ -69,9 +69,9 @@ namespace Sudoku
                 if (determinate&&GCLval.Count>1)//és nem csak egy kocka!
                 {
                     IntersectionPattern IP = new IntersectionPattern(k, GCLval, GCLcells, RList, TList, t.N);
-                    IP.HouseType = RectangleTypes.HORIZONTAL;
+                    IP.HouseType = RectangleTypes.Row;
                     IP.TableSize = t.N;
-                    if (AlgorithmManager.Instance.SolveState == SolveStates.ManualSolvingMode)
+                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
                     {
                         AlgorithmManager.Instance.ApplyPattern(IP);
                     }
@@ -115,9 +115,9 @@ namespace Sudoku
                 if (determinate && GCLval.Count > 1)//és nem csak egy kocka!
                 {
                     IntersectionPattern IP = new IntersectionPattern(k, GCLval, GCLcells, RList, TList, t.N);
-                    IP.HouseType = RectangleTypes.HORIZONTAL;
+                    IP.HouseType = RectangleTypes.Row;
                     IP.TableSize = t.N;
-                    if (AlgorithmManager.Instance.SolveState == SolveStates.ManualSolvingMode) {
+                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
                         AlgorithmManager.Instance.ApplyPattern(IP);
                     } else {
                         AlgorithmManager.Instance.AddPattern(IP);
@@ -155,9 +155,9 @@ namespace Sudoku
                 if (determinate && GCLval.Count > 1)//és nem csak egy kocka!
                 {
                     IntersectionPattern IP = new IntersectionPattern(k, GCLval, GCLcells, RList, TList, t.N);
-                    IP.HouseType = RectangleTypes.VERTICAL;
+                    IP.HouseType = RectangleTypes.Column;
                     IP.TableSize = t.N;
-                    if (AlgorithmManager.Instance.SolveState == SolveStates.ManualSolvingMode) {
+                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
                         AlgorithmManager.Instance.ApplyPattern(IP);
                     } else {
                         AlgorithmManager.Instance.AddPattern(IP);
@@ -197,9 +197,9 @@ namespace Sudoku
                 if (determinate && GCLval.Count > 1)//és nem csak egy kocka!
                 {
                     IntersectionPattern IP = new IntersectionPattern(k, GCLval, GCLcells, RList, TList, t.N);
-                    IP.HouseType = RectangleTypes.VERTICAL;
+                    IP.HouseType = RectangleTypes.Column;
                     IP.TableSize = t.N;
-                    if (AlgorithmManager.Instance.SolveState == SolveStates.ManualSolvingMode) {
+                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
                         AlgorithmManager.Instance.ApplyPattern(IP);
                     } else {
                         AlgorithmManager.Instance.AddPattern(IP);

@@ -476,7 +476,7 @@ namespace Sudoku
             this.sudokuControl.N = 3;
             this.sudokuControl.Name = "sudokuControl";
             this.sudokuControl.Pencilmarks = false;
-            this.sudokuControl.SelectionSize = SudokuControl.SelectionRectangleSize.small;
+            this.sudokuControl.SelectionSize = SudokuControl.SelectionRectangleSize.Small;
             this.sudokuControl.Size = new System.Drawing.Size(353, 353);
             this.sudokuControl.TabIndex = 2;
             this.sudokuControl.TableChanged += new SudokuControl.TableChangedEventType(this.sudokuControl_TableChanged);

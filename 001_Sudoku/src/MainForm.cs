@@ -133,7 +133,7 @@ namespace Sudoku
                         hints.PopulateHints();
                     // After a value is written from the context menu, the selection returns to
                     // normal size.
-                    sudokuControl.SelectionSize = SudokuControl.SelectionRectangleSize.normal;
+                    sudokuControl.SelectionSize = SudokuControl.SelectionRectangleSize.Large;
                     sudokuControl.Refresh();
                 }
         }
@@ -171,7 +171,7 @@ namespace Sudoku
         private void sudokuControl_TableChanged(object o, SudokuTableEventArgs e)
         {
             //Ha a felhasználó írt a táblába
-            if (e.numberChanged != 0 && e.userstep && sudokuControl.SelectionSize == SudokuControl.SelectionRectangleSize.normal)
+            if (e.numberChanged != 0 && e.userstep && sudokuControl.SelectionSize == SudokuControl.SelectionRectangleSize.Large)
             {
                 // In normal selection mode the typed number goes to WriteCandidate. In small
                 // (candidate) mode, the branch below sends it to RemoveCandidate instead.
@@ -180,7 +180,7 @@ namespace Sudoku
                     hints.PopulateHints();
             }
             //Ha a felhasználó jelöltet írt
-            else if (e.numberChanged != 0 && e.userstep && sudokuControl.SelectionSize == SudokuControl.SelectionRectangleSize.small)
+            else if (e.numberChanged != 0 && e.userstep && sudokuControl.SelectionSize == SudokuControl.SelectionRectangleSize.Small)
             {
                 AlgorithmManager.Instance.RemoveCandidate(sudokuControl.SelectedCell.i, sudokuControl.SelectedCell.j, e.numberChanged);
             }

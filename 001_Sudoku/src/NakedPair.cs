@@ -4,6 +4,7 @@
 ///NP implies blocking both candidates throughout the whole house except in the two cells of the pair.
 ///This algorithm must determine ALL occurrences of naked pairs of each row, then all columns and at last all blocks.
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -219,7 +220,7 @@ namespace Sudoku
                     refn,
                     refc);
                 //set house type
-                p.HouseType = RectangleTypes.ROW;
+                p.HouseType = RectangleTypes.Row;
 
                 //add
                 if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
@@ -271,7 +272,7 @@ namespace Sudoku
                     pattergreenn,
                     pattergeenc, refn, refc);
                 //set house type
-                p.HouseType = RectangleTypes.COLUMN;
+                p.HouseType = RectangleTypes.Column;
                 //apply it
                 if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
                     AlgorithmManager.Instance.ApplyPattern(p);
@@ -329,7 +330,7 @@ namespace Sudoku
                     refn,
                     refc);
                 //set house type
-                p.HouseType = RectangleTypes.BLOCK;
+                p.HouseType = RectangleTypes.Box;
 
                 //apply it
                 if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)

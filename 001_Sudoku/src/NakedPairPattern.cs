@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -90,7 +91,7 @@ namespace Sudoku
                     // háttérszín beállítása
                     switch (HouseType)
                     {
-                        case RectangleTypes.Block:
+                        case RectangleTypes.Box:
                             if (i / t.N == greenCandidateCells[0].i / t.N && j / t.N == greenCandidateCells[0].j / t.N)
                             {
                                 if ((i == greenCandidateCells[0].i && j == greenCandidateCells[0].j)

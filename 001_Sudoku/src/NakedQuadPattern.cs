@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -120,7 +121,7 @@ namespace Sudoku
                     // háttérszín beállítása
                     switch (HouseType)
                     {
-                        case RectangleTypes.Block:
+                        case RectangleTypes.Box:
                             // Indexes 0 to 3 must exist, so at least four green entries are
                             // required; these should cover the four distinct cells.
                             if (i / t.N == greenCandidateCells[0].i / t.N && j / t.N == greenCandidateCells[0].j / t.N)

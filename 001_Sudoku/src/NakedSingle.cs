@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -31,7 +32,7 @@ namespace Sudoku
                     case SolveStates.WritingData:
                         AlgorithmManager.Instance.ApplyPattern(new NakedErrorPattern(redCell));
                         break;
-                    case SolveStates.SolveWaitingInput:
+                    case SolveStates.UserSolve:
                     default:
                         AlgorithmManager.Instance.AddPattern(new NakedErrorPattern(redCell));
                         break;
@@ -85,7 +86,7 @@ namespace Sudoku
                     case SolveStates.WritingData:
                         AlgorithmManager.Instance.ApplyPattern(backupPattern);
                         return "\\par" + Environment.NewLine + "  \\tabs\\tab -> " + backupPattern.Text;
-                    case SolveStates.SolveWaitingInput:
+                    case SolveStates.UserSolve:
                     default:
                         AlgorithmManager.Instance.AddPattern(backupPattern);
                         return "\\par" + Environment.NewLine + "  \\tabs\\tab -> " + backupPattern.Text;

@@ -199,10 +199,10 @@ namespace Sudoku {
                     list4.Add(actualValues[valuesCounter]);
                 }
                 NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, list4, list3, list2, list);
-                nakedTripleP.HouseType = RectangleTypes.HORIZONTAL;
+                nakedTripleP.HouseType = RectangleTypes.Row;
                 // In manual mode the pattern is applied at once; otherwise it is only collected
                 // for later choice.
-                if (AlgorithmManager.Instance.SolveState == SolveStates.ManualSolvingMode) {
+                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
                     AlgorithmManager.Instance.ApplyPattern(nakedTripleP);
                 }
                 else {
@@ -246,8 +246,8 @@ namespace Sudoku {
                     list4.Add(actualValues[valuesCounter]);
                 }
                 NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, list4, list3, list2, list);
-                nakedTripleP.HouseType = RectangleTypes.VERTICAL;
-                if (AlgorithmManager.Instance.SolveState == SolveStates.ManualSolvingMode) {
+                nakedTripleP.HouseType = RectangleTypes.Column;
+                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
                     AlgorithmManager.Instance.ApplyPattern(nakedTripleP);
                 }
                 else {
@@ -299,8 +299,8 @@ namespace Sudoku {
                     list4.Add(actualValues[valuesCounter]);
                 }
                 NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, list4, list3, list2, list);
-                nakedTripleP.HouseType = RectangleTypes.BLOCK;
-                if (AlgorithmManager.Instance.SolveState == SolveStates.ManualSolvingMode) {
+                nakedTripleP.HouseType = RectangleTypes.Box;
+                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
                     AlgorithmManager.Instance.ApplyPattern(nakedTripleP);
                 }
                 else {

@@ -3,6 +3,7 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Windows.Forms;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -270,8 +271,8 @@ namespace Sudoku
 					i++;
 				}
 				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, list4, list3, list2, list);
-				nakedQuadPattern.HouseType = RectangleTypes.ROW;
-				if (AlgorithmManager.Instance.SolveState == SolverState.STEP)
+				nakedQuadPattern.HouseType = RectangleTypes.Row;
+				if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
 				{
 					AlgorithmManager.Instance.ApplyPattern(nakedQuadPattern);
 				}
@@ -329,8 +330,8 @@ namespace Sudoku
 					i++;
 				}
 				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, list4, list3, list2, list);
-				nakedQuadPattern.HouseType = RectangleTypes.COL;
-				if (AlgorithmManager.Instance.SolveState == SolverState.STEP)
+				nakedQuadPattern.HouseType = RectangleTypes.Column;
+				if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
 				{
 					AlgorithmManager.Instance.ApplyPattern(nakedQuadPattern);
 				}
@@ -402,8 +403,8 @@ namespace Sudoku
 					i++;
 				}
 				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, list4, list3, list2, list);
-				nakedQuadPattern.HouseType = RectangleTypes.BLOCK;
-				if (AlgorithmManager.Instance.SolveState == SolverState.STEP)
+				nakedQuadPattern.HouseType = RectangleTypes.Box;
+				if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
 				{
 					AlgorithmManager.Instance.ApplyPattern(nakedQuadPattern);
 				}
@@ -460,11 +461,11 @@ namespace Sudoku
 			this.redCandidateCells = new List<IntPair>();
 			this.text = "";
 			RectangleTypes rectangleTypes = houseType;
-			if (rectangleTypes != RectangleTypes.ROW)
+			if (rectangleTypes != RectangleTypes.Row)
 			{
-				if (rectangleTypes != RectangleTypes.COL)
+				if (rectangleTypes != RectangleTypes.Column)
 				{
-					if (rectangleTypes != RectangleTypes.BLOCK)
+					if (rectangleTypes != RectangleTypes.Box)
 					{
 						return;
 					}
@@ -500,11 +501,11 @@ namespace Sudoku
 				}
 			}
 			RectangleTypes rectangleTypes = this.houseType;
-			if (rectangleTypes != RectangleTypes.ROW)
+			if (rectangleTypes != RectangleTypes.Row)
 			{
-				if (rectangleTypes != RectangleTypes.COL)
+				if (rectangleTypes != RectangleTypes.Column)
 				{
-					if (rectangleTypes != RectangleTypes.BLOCK)
+					if (rectangleTypes != RectangleTypes.Box)
 					{
 						return;
 					}

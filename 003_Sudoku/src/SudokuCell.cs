@@ -23,6 +23,11 @@ namespace Sudoku
 		private int[] eliminated;
 		private bool[] candidate;
 		private int foundby = 0;
+		/// <summary>
+		/// Brush indexes of SudokuControl: 3 is the plain background, 0 the plain candidate.
+		/// </summary>
+		private int backgroundcolor = 3;
+		private int[] color;
 		private CellChangedEventType cellChanged;
 
 		#endregion
@@ -53,6 +58,12 @@ namespace Sudoku
 			set   { foundby = value; }
 			}
 
+		public int BackGroundColor
+			{
+			get   { return backgroundcolor; }
+			set   { backgroundcolor = value; }
+			}
+
 		#endregion
 
 		#region Constructors etc.
@@ -75,6 +86,7 @@ namespace Sudoku
 			{
 			candidate	    = new bool[m];
 			eliminated      = new int[m];
+			color           = new int[m];
 			for (int i=0;i<m;i++) { candidate[i]=true; eliminated[i]=0; }
 			candidatesnumber = m;
 			data			 = 0;
@@ -142,6 +154,15 @@ namespace Sudoku
 		/// </summary>
 		public bool IsCandidate(int c)
 			{ return ((c-=1)>=0 && c<m ? candidate[c] : false); }
+
+		/// <summary>
+		/// The colour of candidate c, 1..m.
+		/// </summary>
+		public int GetColor(int c)
+			{ return color[c-1]; }
+
+		public void SetColor(int c, int col)
+			{ color[c-1] = col; }
 
 		/// <summary>
 		/// Reinitialize the cell.
@@ -257,12 +278,14 @@ namespace Sudoku
 
 			sc.data = data;
 			sc.foundby = foundby;
+			sc.backgroundcolor = backgroundcolor;
 			sc.candidatesnumber = candidatesnumber;
 
 			for (int i=0; i<m; i++)
 				{
 				sc.candidate[i] = candidate[i];
 				sc.eliminated[i] = eliminated[i];
+				sc.color[i] = color[i];
 				}
 
 			return sc;

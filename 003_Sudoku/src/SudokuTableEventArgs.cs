@@ -9,11 +9,13 @@ namespace Sudoku
 	{
 	public  readonly bool userstep;
 	public  readonly SudokuTable table;
+	public  readonly int numberChanged;
 	
-		public SudokuTableEventArgs(SudokuTable st, bool user)
+		public SudokuTableEventArgs(SudokuTable st, bool user, int number)
 			{
 			userstep = user;
 			table    = st;
+			numberChanged = number;
 			}
 	}
 }

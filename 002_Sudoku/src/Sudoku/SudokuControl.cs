@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Sudoku;
 using System.Collections.Generic;
+using SudokuTypes;
 
 namespace Sudoku
 {
@@ -253,7 +254,7 @@ namespace Sudoku
 					cellrectangle.Height = hl;
 					if (table.Cells[i, j].IsData())
 						g.DrawString(SudokuCell.ConvertCellDataToString(table.Cells[i, j].Data, m),
-							littlefont, DataColors[table.Cells[i, j].Foundby%12], cellrectangle, sf);
+							littlefont, DataColors[Math.Abs(table.Cells[i, j].Foundby) % 12], cellrectangle, sf);
 
 					else if (pencilmarks)
 					{
