@@ -212,7 +212,7 @@ namespace Sudoku
                 if (AlgorithmManager.Instance.Table.LoadFromString(Clipboard.GetText()))
                 {
                     Text = Path.GetFileName(AlgorithmManager.Instance.Table.Filename) + "* - " + programnev;
-                    sudokuControl.UpdateTable(AlgorithmManager.Instance.Table);
+                    AlgorithmManager.Instance.StartNewPuzzle(AlgorithmManager.Instance.Table);
                 }
             }
         }
