@@ -42,6 +42,7 @@ namespace Sudoku
             generatorToolStripMenuItem.Enabled = n != 5;
             copytoclipboardastextToolStripMenuItem.Enabled = n == 3;
             restarttableToolStripMenuItem.Enabled = false;
+            AlgorithmManager.Instance.SetTableSize(n);
             sudokuControl.Reset(n);
             sudokuControl.HighlightReset();
             sudokuControl.ContextMenuStrip = TableContextMunuStrip;
@@ -80,7 +81,6 @@ namespace Sudoku
             
             statusStrip.Items[1].Text = string.Empty;
 
-            AlgorithmManager.Instance.SetTableSize(n);
             AlgorithmManager.Instance.SudokuControl = sudokuControl;
             if (hints != null)
                 hints.Dispose();

@@ -1,25 +1,73 @@
-using Sudoku;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Sudoku.Tests
 {
-    public class SolveTests
+    public class SolveTests : Puzzle
     {
-        public const string Easy = "003020600900305001001806400008102900700000008006708200002609500800203009005010300";
+        [Fact]
+        public void TheLogicalTechniquesSolveAnEasyPuzzle()
+        {
+            Start(Easy);
+            manager.Solve();
+            Assert.Equal(81, manager.Table.DataInTable);
+            Assert.True(IsSolution(manager.Table));
+        }
 
         [Fact]
-        public void SolveFillsAnEasyPuzzle()
+        public void TheLogicalTechniquesAloneLeaveAHardPuzzleOpen()
         {
-            SudokuControl control = new SudokuControl();
-            AlgorithmManager.Instance.SetTableSize(3);
-            AlgorithmManager.Instance.SudokuControl = control;
-            SudokuTable t = new SudokuTable();
-            Assert.True(t.LoadFromString(Easy));
-            AlgorithmManager.Instance.StartNewPuzzle(t);
-            AlgorithmManager.Instance.Solve();
-            Assert.Equal(81, AlgorithmManager.Instance.Table.DataInTable);
+            Start(Hard);
+            manager.Solve();
+            Assert.NotEqual(81, manager.Table.DataInTable);
+        }
+
+        [Fact]
+        public void DancingLinksCompletesAHardPuzzle()
+        {
+            Start(Hard);
+            manager.AdvancedAlgorithm = AdvancedAlgorithms.DancingLinks;
+            manager.Solve();
+            Assert.Equal(81, manager.Table.DataInTable);
+            Assert.True(IsSolution(manager.Table));
+        }
+
+        [Fact]
+        public void CrookCompletesAHardPuzzle()
+        {
+            Start(Hard);
+            manager.AdvancedAlgorithm = AdvancedAlgorithms.Crook;
+            manager.Solve();
+            Assert.Equal(81, manager.Table.DataInTable);
+            Assert.True(IsSolution(manager.Table));
+        }
+
+        [Fact]
+        public void NishioCompletesAHardPuzzle()
+        {
+            Start(Hard);
+            manager.AdvancedAlgorithm = AdvancedAlgorithms.Nishio;
+            manager.Solve();
+            Assert.Equal(81, manager.Table.DataInTable);
+            Assert.True(IsSolution(manager.Table));
+        }
+
+        [Fact]
+        public void ASwitchedOffTechniqueStaysOutOfTheReport()
+        {
+            Start(Easy);
+            manager.SetAlgorithmState(1, false);
+            manager.Solve();
+            Assert.Contains("algoritmus (Tiszta)", manager.Report);
+            Assert.DoesNotContain("algoritmus (Rejtett)", manager.Report);
+        }
+
+        [Fact]
+        public void RestartBringsBackTheOriginal()
+        {
+            Start(Easy);
+            manager.Solve();
+            manager.RestartTable();
+            Assert.Equal(Easy, manager.Table.SaveToString());
         }
     }
 }
