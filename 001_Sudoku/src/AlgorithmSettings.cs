@@ -17,18 +17,6 @@ namespace Sudoku
         private CheckBox cbCandidateTables;
         private CheckBox cbSimpleResult;
 
-        readonly string[] algorithm_names = new string[] {
-            "Naked single",
-            "Hidden single",
-            "Intersection",
-            "Naked pair",
-            "Hidden pair",
-            "Naked triple",
-            "Hidden triple",
-            "Naked quad",
-            "Hidden quad"
-        };
-
         public AlgorithmSettings(AlgorithmManager manager)
         {
             this.manager = manager;
@@ -64,21 +52,21 @@ namespace Sudoku
         private void InitializeComponent()
         {
             Label lblAdvanced = new Label();
-            this.cbAlgorithms = new CheckBox[algorithm_names.Length];
+            this.cbAlgorithms = new CheckBox[9];
             this.cbAdvanced = new ComboBox();
             this.cbCandidateTables = new CheckBox();
             this.cbSimpleResult = new CheckBox();
             this.SuspendLayout();
             // 
-            // one check box a technique, its Tag is the technique's index
+            // one check box a technique, named as in Hints; its Tag is the technique's index
             // 
-            for (int i = 0; i < algorithm_names.Length; i++)
+            for (int i = 0; i < this.cbAlgorithms.Length; i++)
             {
                 this.cbAlgorithms[i] = new CheckBox();
                 this.cbAlgorithms[i].Location = new Point(12, 12 + i * 24);
                 this.cbAlgorithms[i].Size = new Size(200, 20);
                 this.cbAlgorithms[i].Tag = i;
-                this.cbAlgorithms[i].Text = algorithm_names[i];
+                this.cbAlgorithms[i].Text = Hints.algorithm_names[i];
                 this.cbAlgorithms[i].CheckedChanged += new EventHandler(this.Algorithm_CheckedChanged);
                 this.Controls.Add(this.cbAlgorithms[i]);
             }

@@ -18,7 +18,7 @@ namespace Sudoku
         /// Az algoritmusok neveit tartalmazza.
         /// </summary>
         
-        readonly string[] algorithm_names = new string[] {
+        internal static readonly string[] algorithm_names = new string[] {
             "Naked single",
             "Hidden single",
             "Intersection",

@@ -30,28 +30,21 @@ namespace Sudoku.Tests
         }
 
         [Fact]
-        public void SdxSavesAndLoadsBackCellsAndCandidates()
-        {
-            SudokuTable t = Start(Easy);
-            manager.RemoveCandidate(0, 0, 4);
-            Assert.True(manager.Table.SaveToSDXFile(File("c.sdx", "")));
-            SudokuTable back = new SudokuTable();
-            Assert.True(back.LoadFromSDXFile(manager.Table.Filename));
-            Assert.Equal(Easy, back.SaveToString());
-            Assert.True(SudokuCell.CompareByCandidates(manager.Table.Cells[0, 0], back.Cells[0, 0]));
-            Assert.True(SudokuCell.CompareByCandidates(manager.Table.Cells[4, 4], back.Cells[4, 4]));
-        }
-
-        [Fact]
-        public void SdxxSavesAndLoadsBackCellsAndCandidates()
+        public void SdxAndSdxxSaveAndLoadBackCellsAndCandidates()
         {
             Start(Easy);
             manager.RemoveCandidate(0, 0, 4);
+            SudokuTable sdx = new SudokuTable(), sdxx = new SudokuTable();
+            Assert.True(manager.Table.SaveToSDXFile(File("c.sdx", "")));
+            Assert.True(sdx.LoadFromSDXFile(manager.Table.Filename));
             Assert.True(manager.Table.SaveToSDXXFile(File("d.sdxx", "")));
-            SudokuTable back = new SudokuTable();
-            Assert.True(back.LoadFromSDXXFile(manager.Table.Filename));
-            Assert.Equal(Easy, back.SaveToString());
-            Assert.True(SudokuCell.CompareByCandidates(manager.Table.Cells[0, 0], back.Cells[0, 0]));
+            Assert.True(sdxx.LoadFromSDXXFile(manager.Table.Filename));
+            foreach (SudokuTable back in new[] { sdx, sdxx })
+            {
+                Assert.Equal(Easy, back.SaveToString());
+                Assert.True(SudokuCell.CompareByCandidates(manager.Table.Cells[0, 0], back.Cells[0, 0]));
+                Assert.True(SudokuCell.CompareByCandidates(manager.Table.Cells[4, 4], back.Cells[4, 4]));
+            }
         }
 
         [Fact]

@@ -22,33 +22,16 @@ namespace Sudoku.Tests
         }
 
         [Fact]
-        public void DancingLinksCompletesAHardPuzzle()
+        public void EachAdvancedAlgorithmCompletesAHardPuzzle()
         {
-            Start(Hard);
-            manager.AdvancedAlgorithm = AdvancedAlgorithms.DancingLinks;
-            manager.Solve();
-            Assert.Equal(81, manager.Table.DataInTable);
-            Assert.True(IsSolution(manager.Table));
-        }
-
-        [Fact]
-        public void CrookCompletesAHardPuzzle()
-        {
-            Start(Hard);
-            manager.AdvancedAlgorithm = AdvancedAlgorithms.Crook;
-            manager.Solve();
-            Assert.Equal(81, manager.Table.DataInTable);
-            Assert.True(IsSolution(manager.Table));
-        }
-
-        [Fact]
-        public void NishioCompletesAHardPuzzle()
-        {
-            Start(Hard);
-            manager.AdvancedAlgorithm = AdvancedAlgorithms.Nishio;
-            manager.Solve();
-            Assert.Equal(81, manager.Table.DataInTable);
-            Assert.True(IsSolution(manager.Table));
+            foreach (AdvancedAlgorithms advanced in new[] { AdvancedAlgorithms.DancingLinks, AdvancedAlgorithms.Crook, AdvancedAlgorithms.Nishio })
+            {
+                Start(Hard);
+                manager.AdvancedAlgorithm = advanced;
+                manager.Solve();
+                Assert.Equal(81, manager.Table.DataInTable);
+                Assert.True(IsSolution(manager.Table));
+            }
         }
 
         [Fact]
