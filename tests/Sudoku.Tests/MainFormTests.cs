@@ -179,6 +179,21 @@ namespace Sudoku.Tests
         }
 
         [Fact]
+        public void DeleteInCandidateSelectionClearsTheOwningCell()
+        {
+            SudokuControl c = form.sudokuControl;
+            SudokuTableEventArgs last = null;
+            c.TableChanged += (o, e) => last = e;
+            c.SelectionSize = SudokuControl.SelectionRectangleSize.Large;
+            c.SelectCell(8, 8);
+            Key(c, '7');
+            c.SelectionSize = SudokuControl.SelectionRectangleSize.Small;
+            c.SelectCell(25, 25);
+            Key(c, Keys.Delete);
+            Assert.Equal(0, last.table.Cells[8, 8].Data);
+        }
+
+        [Fact]
         public void UndoPutsAWrittenValueBack()
         {
             Start(Easy);
@@ -325,13 +340,14 @@ namespace Sudoku.Tests
         }
 
         [Fact]
-        public void AboutAndHelpOpenADialog()
+        public void AboutShowsTheVersionAndHelpHasItsFile()
         {
-            string about = null, help = null;
+            string about = null;
             Dismissing(() => Click(form, "aboutToolStripMenuItem"), f => { about = Texts(f); f.Close(); });
             Assert.Contains("Sudoku v2.0", about);
-            Dismissing(() => Click(form, "helpcontentToolStripMenuItem1"), f => { help = f.Text; f.Close(); });
-            Assert.NotNull(help);
+            byte[] help = System.IO.File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(MainForm).Assembly.CodeBase).LocalPath), "sudokuhelp.chm"));
+            Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(help, 0, 4));
+            Dismissing(() => Click(form, "helpcontentToolStripMenuItem1"));
         }
 
         [Fact]

@@ -402,12 +402,12 @@ namespace Sudoku
 						}
 						break;
 					case Keys.Delete:
-						if (table.Cells[selectedcell.i, selectedcell.j].IsData())
+						if (table.Cells[SelectedCell.i, SelectedCell.j].IsData())
 						{
 							// Candidates are restored before the data is cleared, mirroring the
 							// entry path in OnKeyPress.
-							table.AddCandidateToThreeHouse(selectedcell.i, selectedcell.j, table.Cells[selectedcell.i, selectedcell.j].Data);
-							table.setCellData(selectedcell.i, selectedcell.j, 0);
+							table.AddCandidateToThreeHouse(SelectedCell.i, SelectedCell.j, table.Cells[SelectedCell.i, SelectedCell.j].Data);
+							table.setCellData(SelectedCell.i, SelectedCell.j, 0);
 							OnTableChanged(this, new SudokuTableEventArgs(table, true, 0));
 							Refresh();
 						}
