@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -246,12 +247,32 @@ namespace Sudoku.Tests
         }
 
         [Fact]
-        public void CopyAsPictureDrawsTheShownBoard()
+        public void CopyAsPictureDrawsTheDigitsAndLeavesHighlightsOut()
         {
             Open(File("r.sdk", Rows(Easy)));
             form.Show();
             Application.DoEvents();
-            form.sudokuControl.CopyImageToClipboard();
+            SudokuControl c = form.sudokuControl;
+            c.Highlight(4, Color.Red);
+            c.CopyImageToClipboard();
+            // Mono gives nothing back from the clipboard, so the picture is drawn as the copy draws it.
+            int w = c.Width / 9, h = c.Height / 9;
+            Bitmap picture = new Bitmap(w * 9, h * 9), shown = new Bitmap(w * 9, h * 9);
+            c.DrawSudokuTable(Graphics.FromImage(picture), Color.White);
+            c.DrawSudokuTable(Graphics.FromImage(shown), Color.LightYellow);
+            bool digit = false, red = false, redShown = false;
+            for (int x = 0; x < w * 9; x++)
+                for (int y = 0; y < h * 9; y++)
+                {
+                    Color p = picture.GetPixel(x, y);
+                    red |= p.ToArgb() == Color.Red.ToArgb();
+                    redShown |= shown.GetPixel(x, y).ToArgb() == Color.Red.ToArgb();
+                    // r1c3 holds the clue 3.
+                    digit |= x > 2 * w + 3 && x < 3 * w - 3 && y > 3 && y < h - 3 && p.R + p.G + p.B < 300;
+                }
+            Assert.True(digit);
+            Assert.False(red);
+            Assert.True(redShown);
             form.Close();
         }
 
