@@ -279,13 +279,12 @@ namespace Sudoku
 						{
 							if (Table.ValidString(word))
 							{
-								table = new SudokuTable();
-								if (!Table.LoadFromString(word))
+								SudokuTable t = new SudokuTable();
+								if (!t.LoadFromString(word))
 									break;
-								StartNewPuzzle(table);
-								// This break only leaves the inner loop, so a later line holding a
-								// valid string would load again and replace this puzzle.
-								break;
+								StartNewPuzzle(t);
+								// StartNewPuzzle has shown the puzzle, so later lines are not read.
+								return true;
 							}
 						}
 					}
@@ -338,7 +337,7 @@ namespace Sudoku
 						for (int j = currentAlgorithm; j >= 0; --j)
 							if (findings[j].Count > 0)
 							{
-								ProcessQueue(i);
+								ProcessQueue(j);
 								i = currentAlgorithm - 1;
 							}
 
@@ -365,7 +364,10 @@ namespace Sudoku
 						case AdvancedAlgorithms.Nishio:
 							HistoryEntry e = nishio.Guess(error);
 							if (e == null)
-								return;
+							{
+								stop = true;
+								break;
+							}
 							sudokuHistory.AddEntry(e, false);
 							error = false;
 							ResetAlgorithms();
@@ -373,7 +375,10 @@ namespace Sudoku
 						case AdvancedAlgorithms.Crook:
 							HistoryEntry e2 = crookAlgorithm.Guess(error);
 							if (e2 == null)
-								return;
+							{
+								stop = true;
+								break;
+							}
 							error = false;
 							sudokuHistory.AddEntry(e2, false);
 							ResetAlgorithms();

@@ -123,7 +123,7 @@ namespace Sudoku
                 // megszüntetjük az utólsó szintet, mert nem létezik az
                 // adott vizsgálati szinthez lépés, és visszalépünk egyet,
                 // csak akkor hagyjuk el az üres szinteket, ha a megoldás nem hibás
-                while (guessOptions.Peek().Count == 0)
+                while (guessOptions.Count != 0 && guessOptions.Peek().Count == 0)
                 {
                     guessOptions.Pop();
                     backupTables.Pop();
@@ -131,6 +131,8 @@ namespace Sudoku
 
                     AlgorithmManager.Instance.SolveDepth = depth + 1;
                 }
+                if (guessOptions.Count == 0)
+                    break;
 
                 // jelenlegi szint tábla beállítása
                 AlgorithmManager.Instance.Table = backupTables.Peek().Clone() as SudokuTable;
@@ -230,7 +232,7 @@ namespace Sudoku
             {
                 // megszüntetjük az utólsó szintet, mert nem létezik az
                 // adott vizsgálati szinthez lépés, és visszalépünk egyet
-                while (guessOptions.Peek().Count == 0)
+                while (guessOptions.Count != 0 && guessOptions.Peek().Count == 0)
                 {
                     guessOptions.Pop();
                     AlgorithmManager.Instance.Table = backupTables.Pop();
@@ -240,7 +242,8 @@ namespace Sudoku
                 }
 
                 // jelenlegi szint tábla beállítása
-                AlgorithmManager.Instance.Table = backupTables.Peek().Clone() as SudokuTable;
+                if (backupTables.Count != 0)
+                    AlgorithmManager.Instance.Table = backupTables.Peek().Clone() as SudokuTable;
             }
         }
 

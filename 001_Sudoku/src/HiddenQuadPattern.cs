@@ -37,14 +37,13 @@ namespace Sudoku
             redCandidateCells = rcc;
             text = "";
             List<IntPair> li = new List<IntPair>();
-            // Cells repeat once per green value, so each is printed once. A trailing ", " stays if
-            // the last entry is a repeated cell.
+            // Cells repeat once per green value, so each is printed once, every one after the
+            // first preceded by a comma.
             for (int i = 0; i < greenCandidateCells.Count; i++)
             {
                 if (!li.Exists(p1 => p1.i == greenCandidateCells[i].i && p1.j == greenCandidateCells[i].j))
                 {
-                    text += "r" + (greenCandidateCells[i].i + 1).ToString() + "c" + (greenCandidateCells[i].j + 1).ToString() +
-                            ((greenCandidateCells.Count - 1 == i) ? "" : ", ");
+                    text += ((li.Count == 0) ? "" : ", ") + "r" + (greenCandidateCells[i].i + 1).ToString() + "c" + (greenCandidateCells[i].j + 1).ToString();
                     li.Add(greenCandidateCells[i]);
                 }
             }
@@ -56,13 +55,12 @@ namespace Sudoku
             List<int> olc = new List<int>();
 
             //elkészítjük a felhasználó számára olvasható leírást
-            string nonusers = greenCandidates[0].ToString(),
+            string nonusers = SudokuCell.ConvertCellDataToString(greenCandidates[0], t.M),
                 cells = "r" + (greenCandidateCells[0].i + 1).ToString() + "c" + (greenCandidateCells[0].j + 1).ToString();
             //ezeket már felhasználtuk:
             li.Add(greenCandidateCells[0]);
             olc.Add(greenCandidates[0]);
-            // Values and cells are removed from duplicates separately. The first value uses
-            // ToString and later ones use ConvertCellDataToString.
+            // Values and cells are removed from duplicates separately.
             for (int i = 1; i < greenCandidateCells.Count; i++)
             {
                 //ha ilyen zöld jelölt még nem volt:
@@ -74,9 +72,7 @@ namespace Sudoku
                 //ha még nem szerpelt ilyen cella:
                 if (!li.Exists(p1 => p1.i == greenCandidateCells[i].i && p1.j == greenCandidateCells[i].j))
                 {
-                    // The comma is left out when the entry is the last one, so the final distinct
-                    // cell can be joined to the previous one with no separator.
-                    cells += ((greenCandidateCells.Count - 1 == i) ? "" : ", ") + "r" + (greenCandidateCells[i].i + 1).ToString() +
+                    cells += ", " + "r" + (greenCandidateCells[i].i + 1).ToString() +
                                 "c" + (greenCandidateCells[i].j + 1).ToString();
                     li.Add(greenCandidateCells[i]);
                 }

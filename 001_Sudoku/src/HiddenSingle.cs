@@ -84,7 +84,7 @@ namespace Sudoku
 					// Walks the box that holds the target cell; j covers the rows of that box.
 					for (int j = i / t.N * t.N; i / t.N == j / t.N; j++)
 						for (int p = writeIndex / t.N * t.N; writeIndex / t.N == p / t.N; p++)
-							if (j != i)
+							if (j != i && p != writeIndex)
 								if (!t.Cells[j, p].IsData())
 									if (t.Cells[j, p].IsCandidate(c))
 									{

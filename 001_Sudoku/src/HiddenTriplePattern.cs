@@ -44,10 +44,8 @@ namespace Sudoku
                 if (!li.Exists(p1 => p1.i == greenCandidateCells[i].i && p1.j == greenCandidateCells[i].j))
                 {
                     // Coordinates are zero-based and shown one-based: cell (0,4) prints as r1c5.
-                    // The comma is dropped only when the entry is last in the whole list, so if
-                    // that last entry repeats an earlier cell the label ends with ", ".
-                    text += "r" + (greenCandidateCells[i].i + 1).ToString() + "c" + (greenCandidateCells[i].j + 1).ToString() +
-                            ((greenCandidateCells.Count-1 == i) ? "" : ", ");
+                    // Every cell after the first is preceded by a comma.
+                    text += ((li.Count == 0) ? "" : ", ") + "r" + (greenCandidateCells[i].i + 1).ToString() + "c" + (greenCandidateCells[i].j + 1).ToString();
                     li.Add(greenCandidateCells[i]);
                 }
             }
@@ -63,7 +61,7 @@ namespace Sudoku
             List<int> olc = new List<int>();
 
             //elkészítjük a felhasználó számára olvasható leírást
-            string nonusers = greenCandidates[0].ToString(),
+            string nonusers = SudokuCell.ConvertCellDataToString(greenCandidates[0], t.M),
                 cells = "r" + (greenCandidateCells[0].i + 1).ToString() + "c" + (greenCandidateCells[0].j + 1).ToString();
             //ezeket már felhasználtuk:
             li.Add(greenCandidateCells[0]);
@@ -76,18 +74,13 @@ namespace Sudoku
                 if (!olc.Contains(greenCandidates[i]))
                 {
                     olc.Add(greenCandidates[i]);
-                    // The first value is printed with ToString while later ones go through
-                    // ConvertCellDataToString, so the two can differ for values that are not plain
-                    // digits.
                     nonusers += " " + SudokuCell.ConvertCellDataToString(greenCandidates[i], t.M);
                 }
                 //ha még nem szerpelt ilyen cella:
                 if (!li.Exists(p1 => p1.i == greenCandidateCells[i].i && p1.j == greenCandidateCells[i].j))
                 {
-                    // Here the separator comes before the cell, and it is left out when the entry
-                    // is the last one, so the last distinct cell can end up joined to the previous
-                    // one with no comma.
-                    cells += ((greenCandidateCells.Count-1 == i) ? "" : ", ") + "r" + (greenCandidateCells[i].i + 1).ToString() + 
+                    // Here the separator comes before the cell.
+                    cells += ", " + "r" + (greenCandidateCells[i].i + 1).ToString() + 
                                 "c" + (greenCandidateCells[i].j + 1).ToString();
                     li.Add(greenCandidateCells[i]);
                 }

@@ -221,18 +221,18 @@ namespace Sudoku
                 if (row_bricks[redCand - 1, redCell.i, i] > 1 && i != redCell.j / t.N) {
                     TestRowBrick(redCell.i, i * t.N, redCand);
                 }
-                if (col_bricks[redCand - 1, redCell.j, i] > 1 && i != redCell.j / t.N) {
-                    TestColumnBoxBrick(redCell.j, i * t.N, redCand);
-                }
-            }
-            for (int i = (redCell.i / t.N) * t.N; i < (redCell.i / t.N) * t.N + t.N; i++) {
-                if (col_bricks[redCand - 1, i, redCell.j / t.N] > 1 && i != redCell.i) {
-                    TestColumnBoxBrick(i, redCell.j, redCand);
+                if (col_bricks[redCand - 1, redCell.j, i] > 1 && i != redCell.i / t.N) {
+                    TestColumnBrick(redCell.j, i * t.N, redCand);
                 }
             }
             for (int i = (redCell.j / t.N) * t.N; i < (redCell.j / t.N) * t.N + t.N; i++) {
-                if (row_bricks[redCand - 1, i, redCell.i / t.N] > 1 && i != redCell.j) {
-                    TestRowBoxBrick(i, redCell.i, redCand);
+                if (col_bricks[redCand - 1, i, redCell.i / t.N] > 1 && i != redCell.j) {
+                    TestColumnBoxBrick(i, redCell.i, redCand);
+                }
+            }
+            for (int i = (redCell.i / t.N) * t.N; i < (redCell.i / t.N) * t.N + t.N; i++) {
+                if (row_bricks[redCand - 1, i, redCell.j / t.N] > 1 && i != redCell.i) {
+                    TestRowBoxBrick(i, redCell.j, redCand);
                 }
             }
             return "";

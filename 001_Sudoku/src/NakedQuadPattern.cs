@@ -39,9 +39,7 @@ namespace Sudoku
                 if (!ca.Exists(p1 => (p1.i == greenCandidateCells[i].i &&
                     p1.j == greenCandidateCells[i].j)))
                 {
-                    // The separator depends on the list index, not on how many distinct cells were
-                    // written.
-                    text += (greenCandidateCells.Count - 1 == i ? "" : ", ") +
+                    text += ", " +
                         "r" + (greenCandidateCells[i].i + 1).ToString() + "c" +
                         (greenCandidateCells[i].j + 1).ToString();
                     ca.Add(greenCandidateCells[i]);
@@ -55,9 +53,7 @@ namespace Sudoku
             List<IntPair> ca = new List<IntPair>();
             List<int> cn = new List<int>();
             string cellString;
-            // The first number is printed as a plain integer while the rest go through the
-            // cell-data conversion.
-            string numberString = greenCandidates[0].ToString();
+            string numberString = SudokuCell.ConvertCellDataToString(greenCandidates[0], t.M);
             cellString = "r" + (greenCandidateCells[0].i + 1).ToString() + "c" +
                 (greenCandidateCells[0].j + 1).ToString();
             ca.Add(greenCandidateCells[0]);
@@ -72,7 +68,7 @@ namespace Sudoku
                 if (!ca.Exists(p1 => (p1.i == greenCandidateCells[i].i &&
                     p1.j == greenCandidateCells[i].j)))
                 {
-                    cellString += (greenCandidateCells.Count - 1 == i ? "" : ", ") +
+                    cellString += ", " +
                         "r" + (greenCandidateCells[i].i + 1).ToString() + "c" +
                         (greenCandidateCells[i].j + 1).ToString();
                     ca.Add(greenCandidateCells[i]);

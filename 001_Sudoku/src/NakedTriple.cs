@@ -25,9 +25,7 @@ namespace Sudoku {
               for (j = 0; j < t.M; j++) {
                 TestCellInColumn(j);
               }
-              // The box test rounds its arguments down to box starts, so passing box indices k and
-              // l works only when k/N and l/N select the intended box; with N=3, k from 0 to 2
-              // always maps to box row 0.
+              // The box test takes box indices, so k and l run over the N box rows and columns.
               for (int k = 0; k < t.N; k++) {
                   for (int l = 0; l < t.N; l++) {
                       TestCellInBox(k, l);
@@ -42,8 +40,7 @@ namespace Sudoku {
             if ((t.Cells[redCell.i, redCell.j].CandidatesNumber >= 2) && (t.Cells[redCell.i, redCell.j].CandidatesNumber <= 3)) {
                 TestCellInRow(redCell.i);
                 TestCellInColumn(redCell.j);
-                // Dividing by N gives the box index of the cell; the box test divides by N again
-                // before building its range.
+                // Dividing by N gives the box index of the cell, which the box test takes.
                 TestCellInBox(redCell.i / t.N, redCell.j / t.N);
             }
             return "";
@@ -127,10 +124,10 @@ namespace Sudoku {
         private void TestCellInBox(int x, int y) {
             List<IntPair> candidateList = new List<IntPair>();
             int j;
-            // Starting from x/N*N and stopping when the quotient changes walks exactly the N rows
-            // of the box that contains x; the inner loop does the same for columns.
-            for (j = (x / t.N) * t.N; j / t.N == x / t.N; j++) {
-                for (int k = (y / t.N) * t.N; k / t.N == y / t.N; k++) {
+            // Starting from x*N and stopping when the quotient changes walks exactly the N rows
+            // of box row x; the inner loop does the same for box column y.
+            for (j = x * t.N; j / t.N == x; j++) {
+                for (int k = y * t.N; k / t.N == y; k++) {
                     if (!t.Cells[j, k].IsData() && t.Cells[j, k].CandidatesNumber >= 2 && t.Cells[j, k].CandidatesNumber <= 3)
                         candidateList.Add(new IntPair(j, k));
                 }

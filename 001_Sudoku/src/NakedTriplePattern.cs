@@ -36,9 +36,7 @@ namespace Sudoku
             {
                 if(!points.Exists(delegate(IntPair p1) { return (p1.i == greenCandidateCells[i].i) && (p1.j == greenCandidateCells[i].j); }))
                 {
-                    // The comma is left out only when i is the last index, so a trailing duplicate
-                    // can leave the last listed cell without a separator.
-                    text += ((greenCandidateCells.Count - 1 == i) ? "" : ", ") + "r" + (greenCandidateCells[i].i + 1).ToString()
+                    text += ", " + "r" + (greenCandidateCells[i].i + 1).ToString()
                             + "c" + (greenCandidateCells[i].j + 1).ToString();
                     points.Add(greenCandidateCells[i]);
                 }
@@ -65,7 +63,7 @@ namespace Sudoku
                 }
                 if (!points.Exists(delegate(IntPair p1) { return (p1.i == greenCandidateCells[i].i) && (p1.j == greenCandidateCells[i].j); }))
                 {
-                    aCells += ((greenCandidateCells.Count - 1 == i) ? "" : ", ") + "r" + (greenCandidateCells[i].i + 1).ToString()
+                    aCells += ", " + "r" + (greenCandidateCells[i].i + 1).ToString()
                     + "c" + (greenCandidateCells[i].j + 1).ToString();
                     points.Add(greenCandidateCells[i]);
                 }

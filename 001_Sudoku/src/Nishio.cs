@@ -64,6 +64,15 @@ namespace Sudoku
             {
                 Initialize();
             }
+            // Wenn vorheriger Tipp falsch war, entferne den Kandidat aus dem Stack
+            if (error && currentTipp != null)
+            {
+                // A failed trial is removed from the backup, so later trials start from the
+                // narrowed table; the queue itself is not rebuilt and can still hold options that
+                // are no longer candidates.
+                backup.Cells[currentTipp.CandidateCell.i, currentTipp.CandidateCell.j].RemoveCandidate(currentTipp.Candidate);
+            }
+
             // Each call first throws away the state the last trial left behind.
             AlgorithmManager.Instance.Table = backup.Clone() as SudokuTable; // Restore Table from backup
 
@@ -73,15 +82,6 @@ namespace Sudoku
             {
                 // With the queue empty the table has still been restored from the backup.
                 return null; // keine Kandidaten mehr zu raten
-            }
-
-            // Wenn vorheriger Tipp falsch war, entferne den Kandidat aus dem Stack
-            if (error && currentTipp != null)
-            {
-                // A failed trial is removed from the backup, so later trials start from the
-                // narrowed table; the queue itself is not rebuilt and can still hold options that
-                // are no longer candidates.
-                backup.Cells[currentTipp.CandidateCell.i, currentTipp.CandidateCell.j].RemoveCandidate(currentTipp.Candidate);
             }
 
             // Hole neues Tipp vom Stack

@@ -21,7 +21,7 @@ namespace Sudoku
 				return "";
 			}
 			this.t = table;
-			if (this.t.Cells[redCell.i, redCell.j].CandidatesNumber >= 2 && this.t.Cells[redCell.i, redCell.j].CandidatesNumber <= 3)
+			if (this.t.Cells[redCell.i, redCell.j].CandidatesNumber >= 2 && this.t.Cells[redCell.i, redCell.j].CandidatesNumber <= 4)
 			{
 				this.TestCellInRow(redCell.i);
 				this.TestCellInColumn(redCell.j);

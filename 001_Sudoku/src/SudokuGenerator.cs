@@ -112,6 +112,7 @@ namespace Sudoku
             // discarded.
             t = new SudokuTable(t.N);
             q.Clear();
+            dlx = new DancingLinks();
 
             //Generation
             int t1 = 0;
@@ -139,7 +140,7 @@ namespace Sudoku
             int nmTry = 0;
 
             // Stops when the clues admit exactly one solution or when maxtry attempts have been
-            // used. dlx.Count carries over from any earlier run until the first Run here.
+            // used.
             while (dlx.Count != 1 && nmTry < this.maxtry)
             {
                 ++nmTry;

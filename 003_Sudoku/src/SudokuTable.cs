@@ -98,6 +98,7 @@ public class SudokuTable : ICloneable
 
 	private void SudokuTableInit()
 		{
+		data_in_table = 0;
 		properties = new string[propnum];
 		cells = new SudokuCell[m,m];
 
@@ -410,6 +411,8 @@ public class SudokuTable : ICloneable
 			{
 			string line;
 			string[] chars;
+
+			SudokuTableInit(); // Initialization
 
 			// Initailze table
 			for (int i=0; i<m; i++)

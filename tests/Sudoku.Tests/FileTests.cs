@@ -35,6 +35,8 @@ namespace Sudoku.Tests
             Start(Easy);
             manager.RemoveCandidate(0, 0, 4);
             SudokuTable sdx = new SudokuTable(), sdxx = new SudokuTable();
+            // The .sdx file is read into a table that holds another puzzle.
+            Assert.True(sdx.LoadFromString(Hard));
             Assert.True(manager.Table.SaveToSDXFile(File("c.sdx", "")));
             Assert.True(sdx.LoadFromSDXFile(manager.Table.Filename));
             Assert.True(manager.Table.SaveToSDXXFile(File("d.sdxx", "")));

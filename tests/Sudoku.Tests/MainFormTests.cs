@@ -222,6 +222,22 @@ namespace Sudoku.Tests
         }
 
         [Fact]
+        public void CrookTableComesBackWhenTheGuessedCellHasNoOptionLeft()
+        {
+            Start(Easy);
+            manager.WriteCandidate(0, 0, 5);
+            manager.UndoLastPattern();
+            manager.WriteCandidate(0, 0, 4);
+            for (int v = 1; v <= 9; v++)
+                if (manager.Table.Cells[0, 1].IsCandidate(v))
+                    manager.RemoveCandidate(0, 1, v);
+            Assert.NotEmpty(manager.Findings[9]);
+            manager.ApplyPattern(9, 0);
+            Click(form, "crookTáblaVisszaolvasásaToolStripMenuItem");
+            Assert.Equal(Easy, manager.Table.SaveToString());
+        }
+
+        [Fact]
         public void SolveAndRestartFromTheMenu()
         {
             Open(File("q.sdk", Rows(Easy)));

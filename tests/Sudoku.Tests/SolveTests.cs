@@ -35,6 +35,23 @@ namespace Sudoku.Tests
         }
 
         [Fact]
+        public void GuessingStopsCleanlyWhenThePuzzleHasNoSolution()
+        {
+            // Hard with r1c4 = 1: no solution, which only a guess shows.
+            string noSolution = "400100805" + Hard.Substring(9);
+            SudokuTable shown = null;
+            control.TableChanged += (o, e) => shown = e.table;
+            foreach (AdvancedAlgorithms advanced in new[] { AdvancedAlgorithms.Crook, AdvancedAlgorithms.Nishio })
+            {
+                Start(noSolution);
+                manager.AdvancedAlgorithm = advanced;
+                manager.Solve();
+                Assert.Equal(SolveStates.UserSolve, manager.SolveState);
+                Assert.Equal(manager.Table.SaveToString(), shown.SaveToString());
+            }
+        }
+
+        [Fact]
         public void ASwitchedOffTechniqueStaysOutOfTheReport()
         {
             Start(Easy);

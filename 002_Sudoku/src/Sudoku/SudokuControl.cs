@@ -34,7 +34,10 @@ namespace Sudoku
 			}
 			set 
 			{
-				selectedcell = value;
+				if (selectionSize == SelectionRectangleSize.Large)
+					selectedcell = value;
+				else
+					selectedcell = new IntPair(value.i * n, value.j * n);
 			}
 		}
 		public SelectionRectangleSize SelectionSize 
@@ -45,6 +48,9 @@ namespace Sudoku
 				if (selectionSize == value)
 					return;
 				selectionSize = value;
+				// With nothing selected (-1, -1) there is no cell to map.
+				if (selectedcell.i < 0)
+					return;
 				if (selectionSize == SelectionRectangleSize.Large)
 				{
 					// Switching to Large maps a sub-cell to its cell, e.g. (7, 5) becomes (2, 1)
@@ -219,8 +225,8 @@ namespace Sudoku
 		public void CopyImageToClipboard()
 		{
 			Bitmap image = new Bitmap(wl * m, hl * m);
-			Graphics g = Graphics.FromImage (image);
-			DrawSudokuTable(g, Color.White);
+			using (Graphics g = Graphics.FromImage (image))
+				DrawSudokuTable(g, Color.White);
 			Clipboard.SetDataObject(image);
 		}
 		public void DrawSudokuTable(Graphics g, Color color)
@@ -234,7 +240,10 @@ namespace Sudoku
 			// The clipboard copy passes White, so highlights are left out of the exported image.
 			if (color != Color.White)
 				highlightedcells.ForEach((ipc) => 
-				g.FillRectangle(new SolidBrush(ipc.color), wl * ipc.pair.j + 1, hl * ipc.pair.i + 1, wl-1, hl-1));
+				{
+					using (SolidBrush b = new SolidBrush(ipc.color))
+						g.FillRectangle(b, wl * ipc.pair.j + 1, hl * ipc.pair.i + 1, wl-1, hl-1);
+				});
 
 			StringFormat sf = new StringFormat(StringFormatFlags.FitBlackBox);
 			sf.LineAlignment = StringAlignment.Center;
@@ -271,9 +280,15 @@ namespace Sudoku
 			// borders.
 			for (int i = 0; i <= m; i++) // draw the grid over
 			{
-				g.DrawLine(new Pen((i % n == 0 ? Color.Black : Color.Gray), (i % n == 0 ? 2 : 1)), 0, hl * i, wl * m, hl * i);
-				g.DrawLine(new Pen((i % n == 0 ? Color.Black : Color.Gray), (i % n == 0 ? 2 : 1)), wl * i, 0, wl * i, hl * m);
+				using (Pen pen = new Pen((i % n == 0 ? Color.Black : Color.Gray), (i % n == 0 ? 2 : 1)))
+				{
+					g.DrawLine(pen, 0, hl * i, wl * m, hl * i);
+					g.DrawLine(pen, wl * i, 0, wl * i, hl * m);
+				}
 			}
+			littlefont.Dispose();
+			bigfont.Dispose();
+			sf.Dispose();
 		}
 		protected override void OnPaint(PaintEventArgs e)
 		{
@@ -418,12 +433,13 @@ namespace Sudoku
 						else
 							SelectionSize = SelectionRectangleSize.Large;
 						Refresh();
-						break;
+						// Tab is used here, so it does not move the focus on.
+						return true;
 					default:
 						break;
 				}
 			}
-			// The key is always passed on, whether or not it moved the selection.
+			// Every other key is passed on, whether or not it moved the selection.
 			return base.ProcessDialogKey(keyData);
 		}
 
