@@ -57,15 +57,3 @@ namespace SudokuTypes
         Hidden = 1
     }
 }
-
-namespace Sudoku.Algorithms
-{
-    /// <summary>
-    /// Solvers beyond the techniques; the value marks the cells they fill (Foundby), after the
-    /// technique indexes 0-10.
-    /// </summary>
-    public enum TertiaryAlgorithm
-    {
-        DLXAlgorithm = 11
-    }
-}
