@@ -329,7 +329,7 @@ namespace Sudoku
 					for (int i = 0; i < algorithms.Length && !error; ++i)
 					{
 						currentAlgorithm = i;
-						solveState = SolveStates.VelvoroSolve;
+						solveState = SolveStates.AlgorithmSolve;
 						algorithms[i].solve(Table);
 
 						// Queues are drained from the current algorithm down to 0, and i is set so
@@ -696,7 +696,7 @@ namespace Sudoku
 			if (currentAlgorithm > 1)
 				hit += algorithms[currentAlgorithm].TestCell(Table, redCell, greenCell, redCand, greenCand);
 
-			SolveState = SolveStates.VelvoroSolve;
+			SolveState = SolveStates.AlgorithmSolve;
 
 			return hit;
 		}

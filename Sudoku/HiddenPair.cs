@@ -119,7 +119,7 @@ namespace Sudoku
                                 // state the pattern is only recorded.
                                 HiddenPairPattern p = new HiddenPairPattern(0, cr, ccl, rc, rcc);
                                 p.HouseType = RectangleTypes.Row;
-                                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                                if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                                     AlgorithmManager.Instance.ApplyPattern(p);
                                 else
                                     AlgorithmManager.Instance.AddPattern(p);
@@ -200,7 +200,7 @@ namespace Sudoku
                                 {
                                     HiddenPairPattern p = new HiddenPairPattern(0, cr, ccl, rc, rcc);
                                     p.HouseType = RectangleTypes.Column;
-                                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                                    if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                                         AlgorithmManager.Instance.ApplyPattern(p);
                                     else
                                         AlgorithmManager.Instance.AddPattern(p);
@@ -287,7 +287,7 @@ namespace Sudoku
 
                                 HiddenPairPattern p = new HiddenPairPattern(0, cr, ccl, rc, rcc);
                                 p.HouseType = RectangleTypes.Box;
-                                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                                if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                                     AlgorithmManager.Instance.ApplyPattern(p);
                                 else
                                     AlgorithmManager.Instance.AddPattern(p);

@@ -172,7 +172,7 @@ namespace Sudoku
                                                         // so later quads in this same pass see the reduced
                                                         // candidates. In any other mode the pattern is only
                                                         // recorded.
-                                                        if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                                                        if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                                                         {
                                                             AlgorithmManager.Instance.ApplyPattern(p);
                                                         }
@@ -294,7 +294,7 @@ namespace Sudoku
                                                         // HouseType tells the pattern which kind of house
                                                         // the quad was found in.
                                                         p.HouseType = RectangleTypes.Column;
-                                                        if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                                                        if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                                                         {
                                                             AlgorithmManager.Instance.ApplyPattern(p);
                                                         }
@@ -426,7 +426,7 @@ namespace Sudoku
                                                     {
                                                         HiddenQuadPattern p = new HiddenQuadPattern(0, redCandidates, redcells, desCand, desCells);
                                                         p.HouseType = RectangleTypes.Box;
-                                                        if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                                                        if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                                                         {
                                                             AlgorithmManager.Instance.ApplyPattern(p);
                                                         }

@@ -122,7 +122,7 @@ namespace Sudoku
                                     HTP.HouseType = RectangleTypes.Row;
                                     // In SearchMore mode the pattern is applied at once; otherwise
                                     // it is only recorded as a finding.
-                                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                                    if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                                         AlgorithmManager.Instance.ApplyPattern(HTP);
                                     else
                                         AlgorithmManager.Instance.AddPattern(HTP);
@@ -205,7 +205,7 @@ namespace Sudoku
                                     HiddenTriplePattern HTP = new HiddenTriplePattern(0,
                                         redCC, redCands, greenCC, greenCands);
                                     HTP.HouseType = RectangleTypes.Column;
-                                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                                    if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                                         AlgorithmManager.Instance.ApplyPattern(HTP);
                                     else
                                         AlgorithmManager.Instance.AddPattern(HTP);
@@ -297,7 +297,7 @@ namespace Sudoku
                                     HiddenTriplePattern HTP = new HiddenTriplePattern(0,
                                         redCC, redCands, greenCC, greenCands);
                                     HTP.HouseType = RectangleTypes.Box;
-                                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                                    if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                                         AlgorithmManager.Instance.ApplyPattern(HTP);
                                     else
                                         AlgorithmManager.Instance.AddPattern(HTP);

@@ -71,7 +71,7 @@ namespace Sudoku
                     IntersectionPattern IP = new IntersectionPattern(k, GCLval, GCLcells, RList, TList, t.N);
                     IP.HouseType = RectangleTypes.Row;
                     IP.TableSize = t.N;
-                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                    if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                     {
                         AlgorithmManager.Instance.ApplyPattern(IP);
                     }
@@ -117,7 +117,7 @@ namespace Sudoku
                     IntersectionPattern IP = new IntersectionPattern(k, GCLval, GCLcells, RList, TList, t.N);
                     IP.HouseType = RectangleTypes.Row;
                     IP.TableSize = t.N;
-                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
+                    if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve) {
                         AlgorithmManager.Instance.ApplyPattern(IP);
                     } else {
                         AlgorithmManager.Instance.AddPattern(IP);
@@ -157,7 +157,7 @@ namespace Sudoku
                     IntersectionPattern IP = new IntersectionPattern(k, GCLval, GCLcells, RList, TList, t.N);
                     IP.HouseType = RectangleTypes.Column;
                     IP.TableSize = t.N;
-                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
+                    if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve) {
                         AlgorithmManager.Instance.ApplyPattern(IP);
                     } else {
                         AlgorithmManager.Instance.AddPattern(IP);
@@ -199,7 +199,7 @@ namespace Sudoku
                     IntersectionPattern IP = new IntersectionPattern(k, GCLval, GCLcells, RList, TList, t.N);
                     IP.HouseType = RectangleTypes.Column;
                     IP.TableSize = t.N;
-                    if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
+                    if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve) {
                         AlgorithmManager.Instance.ApplyPattern(IP);
                     } else {
                         AlgorithmManager.Instance.AddPattern(IP);

@@ -67,7 +67,7 @@ namespace Sudoku
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
-            this.TableContextMunuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.TableContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.sudokuControl = new SudokuControl();
             this.mainmenu.SuspendLayout();
             this.statusStrip.SuspendLayout();
@@ -464,10 +464,10 @@ namespace Sudoku
             this.toolStripStatusLabel2.Spring = true;
             this.toolStripStatusLabel2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // TableContextMunuStrip
+            // TableContextMenuStrip
             // 
-            this.TableContextMunuStrip.Name = "TableContextMunuStrip";
-            this.TableContextMunuStrip.Size = new System.Drawing.Size(61, 4);
+            this.TableContextMenuStrip.Name = "TableContextMenuStrip";
+            this.TableContextMenuStrip.Size = new System.Drawing.Size(61, 4);
             // 
             // sudokuControl
             // 
@@ -551,7 +551,7 @@ namespace Sudoku
         private System.Windows.Forms.ToolStripMenuItem restarttableToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem algoritmusokBeállításaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem összesSegítségToolStripMenuItem;
-        private System.Windows.Forms.ContextMenuStrip TableContextMunuStrip;
+        private System.Windows.Forms.ContextMenuStrip TableContextMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem utolsóLépésVisszavonásaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem crookTáblaVisszaolvasásaToolStripMenuItem;
     }

@@ -45,7 +45,7 @@ namespace Sudoku
             AlgorithmManager.Instance.SetTableSize(n);
             sudokuControl.Reset(n);
             sudokuControl.HighlightReset();
-            sudokuControl.ContextMenuStrip = TableContextMunuStrip;
+            sudokuControl.ContextMenuStrip = TableContextMenuStrip;
             
             int i;
             // When RemoveAt removes a control, the later ones shift down one index. The i-- makes
@@ -96,7 +96,7 @@ namespace Sudoku
 
             // MyInit runs on every size change and every load. The context menu and both submenus
             // are reused fields, so they are emptied first; otherwise the items would pile up.
-            TableContextMunuStrip.Items.Clear();
+            TableContextMenuStrip.Items.Clear();
             RemoveCandidateItem.DropDownItems.Clear();
             WriteCandidateItem.DropDownItems.Clear();
             // This is indexed directly by n, so n must be 2 to 5. Slots 0 and 1 are null, and any
@@ -117,8 +117,8 @@ namespace Sudoku
                 RemoveCandidateItem.DropDownItems.Add(toolstrip);
                 toolstrip.MouseDown += new MouseEventHandler(RemoveCandidate);
             }
-            TableContextMunuStrip.Items.Add(WriteCandidateItem);
-            TableContextMunuStrip.Items.Add(RemoveCandidateItem);
+            TableContextMenuStrip.Items.Add(WriteCandidateItem);
+            TableContextMenuStrip.Items.Add(RemoveCandidateItem);
         }
 
         private void WriteCandidate(object sender, MouseEventArgs e)

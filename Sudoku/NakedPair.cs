@@ -223,7 +223,7 @@ namespace Sudoku
                 p.HouseType = RectangleTypes.Row;
 
                 //add
-                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                     AlgorithmManager.Instance.ApplyPattern(p);
                 else
                     AlgorithmManager.Instance.AddPattern(p);
@@ -274,7 +274,7 @@ namespace Sudoku
                 //set house type
                 p.HouseType = RectangleTypes.Column;
                 //apply it
-                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                     AlgorithmManager.Instance.ApplyPattern(p);
                 else
                     AlgorithmManager.Instance.AddPattern(p);
@@ -333,7 +333,7 @@ namespace Sudoku
                 p.HouseType = RectangleTypes.Box;
 
                 //apply it
-                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+                if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
                     AlgorithmManager.Instance.ApplyPattern(p);
                 else
                     AlgorithmManager.Instance.AddPattern(p);

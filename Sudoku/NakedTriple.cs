@@ -199,7 +199,7 @@ namespace Sudoku {
                 nakedTripleP.HouseType = RectangleTypes.Row;
                 // In manual mode the pattern is applied at once; otherwise it is only collected
                 // for later choice.
-                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
+                if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve) {
                     AlgorithmManager.Instance.ApplyPattern(nakedTripleP);
                 }
                 else {
@@ -244,7 +244,7 @@ namespace Sudoku {
                 }
                 NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, list4, list3, list2, list);
                 nakedTripleP.HouseType = RectangleTypes.Column;
-                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
+                if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve) {
                     AlgorithmManager.Instance.ApplyPattern(nakedTripleP);
                 }
                 else {
@@ -297,7 +297,7 @@ namespace Sudoku {
                 }
                 NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, list4, list3, list2, list);
                 nakedTripleP.HouseType = RectangleTypes.Box;
-                if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve) {
+                if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve) {
                     AlgorithmManager.Instance.ApplyPattern(nakedTripleP);
                 }
                 else {

@@ -10,7 +10,7 @@ namespace Sudoku
         /// <summary>
         /// User wants algorithm to solve the table.
         /// </summary>
-        VelvoroSolve,
+        AlgorithmSolve,
         /// <summary>
         /// User in solving manualy the table.
         /// </summary>

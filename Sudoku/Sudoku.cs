@@ -272,7 +272,7 @@ namespace Sudoku
 				}
 				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, list4, list3, list2, list);
 				nakedQuadPattern.HouseType = RectangleTypes.Row;
-				if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+				if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
 				{
 					AlgorithmManager.Instance.ApplyPattern(nakedQuadPattern);
 				}
@@ -331,7 +331,7 @@ namespace Sudoku
 				}
 				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, list4, list3, list2, list);
 				nakedQuadPattern.HouseType = RectangleTypes.Column;
-				if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+				if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
 				{
 					AlgorithmManager.Instance.ApplyPattern(nakedQuadPattern);
 				}
@@ -404,7 +404,7 @@ namespace Sudoku
 				}
 				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, list4, list3, list2, list);
 				nakedQuadPattern.HouseType = RectangleTypes.Box;
-				if (AlgorithmManager.Instance.SolveState == SolveStates.VelvoroSolve)
+				if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
 				{
 					AlgorithmManager.Instance.ApplyPattern(nakedQuadPattern);
 				}
