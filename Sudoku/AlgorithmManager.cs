@@ -428,10 +428,10 @@ namespace Sudoku
 				findings[queueIndex].RemoveAt(0);
 			}
 
-			if (!error && findings[0].Count > 0)
-				ProcessQueue(0);
-			if (!error && findings[1].Count > 0)
-				ProcessQueue(1);
+			if (!error && findings[(int)PatternTypeS.Naked].Count > 0)
+				ProcessQueue((int)PatternTypeS.Naked);
+			if (!error && findings[(int)PatternTypeS.Hidden].Count > 0)
+				ProcessQueue((int)PatternTypeS.Hidden);
 		}
 
 		public bool ApplyPattern(Pattern p)
@@ -449,7 +449,7 @@ namespace Sudoku
 					// A candidates snapshot is stored only when the technique changes or for a
 					// hint from queue 10, so a run of the same technique shares one table in the
 					// report.
-					if (p.AlgorithmIndex == 10 || sudokuHistory.IsEmpty || sudokuHistory.LastEntry.AlgorithmNumber != p.AlgorithmIndex)
+					if (p.AlgorithmIndex == (int)SimpleAlgorithms.Crook || sudokuHistory.IsEmpty || sudokuHistory.LastEntry.AlgorithmNumber != p.AlgorithmIndex)
 						c = new CandidatesTable(table);
 					error = !p.ApplyPattern(Table, out h);
 					h.CandidatesTable = c;
@@ -496,12 +496,12 @@ namespace Sudoku
 					ready = false;
 			}
 
-			findings[10].Clear();
+			findings[(int)SimpleAlgorithms.Crook].Clear();
 			// A Crook hint is only offered when none of the logical techniques found anything and
 			// the puzzle is not yet solved.
 			if (ready && Table.DataInTable != Table.M * Table.M)
 			{
-				findings[10].Add(crookAlgorithm.GetCrookHint());
+				findings[(int)SimpleAlgorithms.Crook].Add(crookAlgorithm.GetCrookHint());
 			}
 
 			if (temp)
@@ -707,9 +707,9 @@ namespace Sudoku
 				for (int j = 0; j < table.M; j++)
 				{
 					// Background 3 and note color 0 serve as the unmarked state for every cell.
-					table.Cells[i, j].BackGroundColor = 3;
+					table.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
 					for (int h = 1; h <= table.M; h++)
-						table.Cells[i, j].SetColor(h, 0);
+						table.Cells[i, j].SetColor(h, (int)GUIColors.Black);
 				}
 
 		}

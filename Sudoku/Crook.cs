@@ -150,7 +150,7 @@ namespace Sudoku
                 GetCandidatesToEliminate(out delnums, out delims, gs.CandidateCell, gs.Candidate);
             
                 HistoryEntry he = new HistoryEntry(new IntPair(gs.CandidateCell.i, gs.CandidateCell.j), gs.Candidate, delims, delnums, -1);
-                he.AlgorithmNumber = 10;
+                he.AlgorithmNumber = (int)SimpleAlgorithms.Crook;
                 he.Depth = this.Depth;
                 he.Text = "r" + (gs.CandidateCell.i + 1) + "c" + (gs.CandidateCell.j + 1) + "=" + gs.Candidate + " (Crook)";
 

@@ -103,16 +103,16 @@ namespace Sudoku
                                 if (i == greenCandidateCells[0].i && j == greenCandidateCells[0].j ||
                                     i == greenCandidateCells[1].i && j == greenCandidateCells[1].j)
                                 {
-                                    t.Cells[i, j].BackGroundColor = 5;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                                 }
                                 else
                                 {
-                                    t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                                 }
                             }
                             else
                             {
-                                t.Cells[i, j].BackGroundColor = 3;
+                                t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             }
                             break;
                         case RectangleTypes.Column:
@@ -121,16 +121,16 @@ namespace Sudoku
                                 if (i == greenCandidateCells[0].i && j == greenCandidateCells[0].j ||
                                     i == greenCandidateCells[1].i && j == greenCandidateCells[1].j)
                                 {
-                                    t.Cells[i, j].BackGroundColor = 5;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                                 }
                                 else
                                 {
-                                    t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                                 }
                             }
                             else
                             {
-                                t.Cells[i, j].BackGroundColor = 3;
+                                t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             }
                             break;
                         case RectangleTypes.Row:
@@ -139,33 +139,33 @@ namespace Sudoku
                                 if (i == greenCandidateCells[0].i && j == greenCandidateCells[0].j ||
                                     i == greenCandidateCells[1].i && j == greenCandidateCells[1].j)
                                 {
-                                    t.Cells[i, j].BackGroundColor = 5;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                                 }
                                 else
                                 {
-                                    t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                                 }
                             }
                             else
                             {
-                                t.Cells[i, j].BackGroundColor = 3;
+                                t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             }
                             break;
                     }
                     // Every candidate colour is reset before the green and red marks are applied.
                     for (int k = 1; k <= t.M; k++)
                     {
-                        t.Cells[i, j].SetColor(k, 0);
+                        t.Cells[i, j].SetColor(k, (int)GUIColors.Black);
                     }
                 }
             }
             for (int i = 0; i < greenCandidateCells.Count; i++)
             {
-                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], 1);
+                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], (int)GUIColors.Green);
             }
             for (int i = 0; i < redCandidateCells.Count; i++)
             {
-                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], 2);
+                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], (int)GUIColors.Red);
             }
         }
     }

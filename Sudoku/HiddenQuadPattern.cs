@@ -130,16 +130,16 @@ namespace Sudoku
                                     i == greenCandidateCells[2].i && j == greenCandidateCells[2].j ||
                                     i == greenCandidateCells[3].i && j == greenCandidateCells[3].j)
                                 {
-                                    t.Cells[i, j].BackGroundColor = 5;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                                 }
                                 else
                                 {
-                                    t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                                 }
                             }
                             else
                             {
-                                t.Cells[i, j].BackGroundColor = 3;
+                                t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             }
                             break;
                         case RectangleTypes.Column:
@@ -150,16 +150,16 @@ namespace Sudoku
                                     i == greenCandidateCells[2].i && j == greenCandidateCells[2].j ||
                                     i == greenCandidateCells[3].i && j == greenCandidateCells[3].j)
                                 {
-                                    t.Cells[i, j].BackGroundColor = 5;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                                 }
                                 else
                                 {
-                                    t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                                 }
                             }
                             else
                             {
-                                t.Cells[i, j].BackGroundColor = 3;
+                                t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             }
                             break;
                         case RectangleTypes.Row:
@@ -170,16 +170,16 @@ namespace Sudoku
                                     i == greenCandidateCells[2].i && j == greenCandidateCells[2].j || 
                                     i == greenCandidateCells[3].i && j == greenCandidateCells[3].j)
                                 {
-                                    t.Cells[i, j].BackGroundColor = 5;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                                 }
                                 else
                                 {
-                                    t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                                 }
                             }
                             else
                             {
-                                t.Cells[i, j].BackGroundColor = 3;
+                                t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             }
                             break;
                     }
@@ -187,17 +187,17 @@ namespace Sudoku
                     // are painted; red wins where both apply.
                     for (int k = 1; k <= t.M; k++)
                     {
-                        t.Cells[i, j].SetColor(k, 0);
+                        t.Cells[i, j].SetColor(k, (int)GUIColors.Black);
                     }
                 }
             }
             for (int i = 0; i < greenCandidateCells.Count; i++)
             {
-                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], 1);
+                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], (int)GUIColors.Green);
             }
             for (int i = 0; i < redCandidateCells.Count; i++)
             {
-                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], 2);
+                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], (int)GUIColors.Red);
             }
         }
     }

@@ -21,7 +21,7 @@ namespace Sudoku
         public HiddenSinglePattern(int cv, List<int> gc, List<IntPair> gcc, List<int> rc, List<IntPair> rcc,
             RectangleTypes houseType)
         {
-            algorithmIndex = 1;
+            algorithmIndex = (int)PatternTypeS.Hidden;
             candidateValue = cv;
             greenCandidates = gc;
             greenCandidateCells = gcc;
@@ -103,14 +103,14 @@ namespace Sudoku
                     }
                     // All candidate colours are cleared first so earlier highlights do not remain.
                     for (int k = 1; k <= t.M; k++)
-                        t.Cells[i, j].SetColor(k, 0);
+                        t.Cells[i, j].SetColor(k, (int)GUIColors.Black);
                 }
             // Green entries get colour 1 and red entries colour 2; each list is matched by index
             // with its value list.
             for (int i = 0; i < greenCandidateCells.Count; i++)
-                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], 1);
+                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], (int)GUIColors.Green);
             for (int i = 0; i < redCandidateCells.Count; i++)
-                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], 2);
+                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], (int)GUIColors.Red);
 
         }
     }

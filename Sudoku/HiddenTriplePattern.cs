@@ -148,16 +148,16 @@ namespace Sudoku
                                     i == greenCandidateCells[1].i && j == greenCandidateCells[1].j ||
                                     i == greenCandidateCells[2].i && j == greenCandidateCells[2].j)
                                 {
-                                    t.Cells[i, j].BackGroundColor = 5;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                                 }
                                 else
                                 {
-                                    t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                                 }
                             }
                             else
                             {
-                                t.Cells[i, j].BackGroundColor = 3;
+                                t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             }
                             break;
                         case RectangleTypes.Column:
@@ -167,16 +167,16 @@ namespace Sudoku
                                     i == greenCandidateCells[1].i && j == greenCandidateCells[1].j ||
                                     i == greenCandidateCells[2].i && j == greenCandidateCells[2].j)
                                 {
-                                    t.Cells[i, j].BackGroundColor = 5;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                                 }
                                 else
                                 {
-                                    t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                                 }
                             }
                             else
                             {
-                                t.Cells[i, j].BackGroundColor = 3;
+                                t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             }
 							break;
 						case RectangleTypes.Row:
@@ -186,16 +186,16 @@ namespace Sudoku
                                     i == greenCandidateCells[1].i && j == greenCandidateCells[1].j ||
                                     i == greenCandidateCells[2].i && j == greenCandidateCells[2].j)
                                 {
-                                    t.Cells[i, j].BackGroundColor = 5;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                                 }
                                 else
                                 {
-                                    t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                                 }
                             }
                             else
                             {
-                                t.Cells[i, j].BackGroundColor = 3;
+                                t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             }
 							break;
                     }
@@ -203,19 +203,19 @@ namespace Sudoku
                     // marks below are the only ones left from this pattern.
                     for (int k = 1; k <= t.M; k++)
                     {
-                        t.Cells[i, j].SetColor(k, 0);
+                        t.Cells[i, j].SetColor(k, (int)GUIColors.Black);
                     }
                 }
             }
             for (int i = 0; i < greenCandidateCells.Count; i++)
             {
-                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], 1);
+                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], (int)GUIColors.Green);
             }
             // Red is painted after green, so if a value appears in both lists for the same cell it
             // ends up red.
             for (int i = 0; i < redCandidateCells.Count; i++)
             {
-                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], 2);
+                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], (int)GUIColors.Red);
             }
         }
     }

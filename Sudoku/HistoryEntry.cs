@@ -111,14 +111,14 @@ namespace Sudoku
                 // Green values are also cleared as cell data before being put back as candidates.
                 AlgorithmManager.Instance.Table.setCellData(greenCandidateCells[i].i, greenCandidateCells[i].j, 0);
                 AlgorithmManager.Instance.Table.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].AddCandidate(greenCandidates[i]);
-                AlgorithmManager.Instance.Table.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], 0);
+                AlgorithmManager.Instance.Table.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], (int)GUIColors.Black);
             }
 
             //Piros törlése
             for (int i = 0; i < redCandidates.Count; i++)
             {
                 AlgorithmManager.Instance.Table.Cells[redCandidateCells[i].i, redCandidateCells[i].j].AddCandidate(redCandidates[i]);
-                AlgorithmManager.Instance.Table.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], 0);
+                AlgorithmManager.Instance.Table.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], (int)GUIColors.Black);
             }
         }
 

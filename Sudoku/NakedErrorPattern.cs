@@ -39,14 +39,14 @@ namespace Sudoku
             {
                 for (int j = 0; j < t.M; j++)
                 {
-                    t.Cells[i, j].BackGroundColor = 3;
+                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                     for (int k = 1; k <= t.M; k++)
                     {
-                        t.Cells[i, j].SetColor(k, 0);
+                        t.Cells[i, j].SetColor(k, (int)GUIColors.Black);
                     }
                 }
             }
-            t.Cells[greenCandidateCells[0].i, greenCandidateCells[0].j].BackGroundColor = 2;
+            t.Cells[greenCandidateCells[0].i, greenCandidateCells[0].j].BackGroundColor = (int)GUIColors.Red;
             // bo[v-1] records that value v has already been marked, so each blocking value is
             // highlighted only once. Column is checked first, then row, then block.
             bool[] bo = new bool[t.M];
@@ -59,7 +59,7 @@ namespace Sudoku
                 //oszlopban:
                 if (t.Cells[i, greenCandidateCells[0].j].IsData() && !bo[t.Cells[i, greenCandidateCells[0].j].Data - 1])
                 {
-                    t.Cells[i, greenCandidateCells[0].j].BackGroundColor = 4;
+                    t.Cells[i, greenCandidateCells[0].j].BackGroundColor = (int)GUIColors.DarkBlue;
                     bo[t.Cells[i, greenCandidateCells[0].j].Data - 1] = true;
                 }
             }
@@ -68,7 +68,7 @@ namespace Sudoku
                 //sorban:
                 if (t.Cells[greenCandidateCells[0].i, i].IsData() && !bo[t.Cells[greenCandidateCells[0].i, i].Data - 1])
                 {
-                    t.Cells[greenCandidateCells[0].i, i].BackGroundColor = 4;
+                    t.Cells[greenCandidateCells[0].i, i].BackGroundColor = (int)GUIColors.DarkBlue;
                     bo[t.Cells[greenCandidateCells[0].i, i].Data - 1] = true;
                 }
             }
@@ -80,7 +80,7 @@ namespace Sudoku
                 {
                     if (t.Cells[i, j].IsData() && !bo[t.Cells[i, j].Data - 1])
                     {
-                        t.Cells[i, j].BackGroundColor = 4;
+                        t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                         bo[t.Cells[i, j].Data - 1] = true;
                     }
                 }

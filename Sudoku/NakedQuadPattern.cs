@@ -126,10 +126,10 @@ namespace Sudoku
                                     || (i == greenCandidateCells[1].i && j == greenCandidateCells[1].j)
                                     || (i == greenCandidateCells[2].i && j == greenCandidateCells[2].j)
                                     || (i == greenCandidateCells[3].i && j == greenCandidateCells[3].j))
-                                    t.Cells[i, j].BackGroundColor = 5;
-                                else t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
+                                else t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                             }
-                            else t.Cells[i, j].BackGroundColor = 3;
+                            else t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             break;
                         case RectangleTypes.Column:
                             if (j == greenCandidateCells[0].j)
@@ -138,10 +138,10 @@ namespace Sudoku
                                     || (i == greenCandidateCells[1].i && j == greenCandidateCells[1].j)
                                     || (i == greenCandidateCells[2].i && j == greenCandidateCells[2].j)
                                     || (i == greenCandidateCells[3].i && j == greenCandidateCells[3].j))
-                                    t.Cells[i, j].BackGroundColor = 5;
-                                else t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
+                                else t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                             }
-                            else t.Cells[i, j].BackGroundColor = 3;
+                            else t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             break;
                         case RectangleTypes.Row:
                             if (i == greenCandidateCells[0].i)
@@ -150,25 +150,25 @@ namespace Sudoku
                                     || (i == greenCandidateCells[1].i && j == greenCandidateCells[1].j)
                                     || (i == greenCandidateCells[2].i && j == greenCandidateCells[2].j)
                                     || (i == greenCandidateCells[3].i && j == greenCandidateCells[3].j))
-                                    t.Cells[i, j].BackGroundColor = 5;
-                                else t.Cells[i, j].BackGroundColor = 4;
+                                    t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
+                                else t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                             }
-                            else t.Cells[i, j].BackGroundColor = 3;
+                            else t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
                             break;
                     }
 
                     // jelölt információk alaphelyzetbe állítása
                     for (int z = 1; z <= t.M; z++)
-                        t.Cells[i, j].SetColor(z, 0);
+                        t.Cells[i, j].SetColor(z, (int)GUIColors.Black);
                 }
 
             // zöld jelöltek beállítása
             for (int i = 0; i < greenCandidateCells.Count; i++)
-                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], 1);
+                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], (int)GUIColors.Green);
 
             // piros jelöltek beállítása
             for (int i = 0; i < redCandidateCells.Count; i++)
-                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], 2);
+                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], (int)GUIColors.Red);
         }
     }
 }

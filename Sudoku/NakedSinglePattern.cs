@@ -12,7 +12,7 @@ namespace Sudoku
             List<int> rc,
             List<IntPair> rcc)
         {
-            algorithmIndex = 0;
+            algorithmIndex = (int)PatternTypeS.Naked;
             candidateValue = cv;
             greenCandidates = gc;
             greenCandidateCells = gcc;
@@ -39,26 +39,26 @@ namespace Sudoku
                 {
                     // háttérszín beállítása
                     if (greenCandidateCells[0].i == i && greenCandidateCells[0].j == j)
-                        t.Cells[i, j].BackGroundColor = 5;
+                        t.Cells[i, j].BackGroundColor = (int)GUIColors.Yellow;
                     else
                         if (greenCandidateCells[0].i == i || greenCandidateCells[0].j == j ||
                             (greenCandidateCells[0].i / t.N == i / t.N && greenCandidateCells[0].j / t.N == j / t.N))
-                            t.Cells[i, j].BackGroundColor = 4;
+                            t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
                         else
-                            t.Cells[i, j].BackGroundColor = 3;
+                            t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
 
                     // jelölt információk alaphelyzetbe állítása
                     for (int z = 1; z <= t.M; z++)
-                        t.Cells[i, j].SetColor(z, 0);
+                        t.Cells[i, j].SetColor(z, (int)GUIColors.Black);
                 }
 
             // zöld jelöltek beállítása
             for (int i = 0; i < greenCandidateCells.Count; i++)
-                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], 1);
+                t.Cells[greenCandidateCells[i].i, greenCandidateCells[i].j].SetColor(greenCandidates[i], (int)GUIColors.Green);
 
             // piros jelöltek beállítása
             for (int i = 0; i < redCandidateCells.Count; i++)
-                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], 2);
+                t.Cells[redCandidateCells[i].i, redCandidateCells[i].j].SetColor(redCandidates[i], (int)GUIColors.Red);
         }
     }
 }

@@ -118,7 +118,7 @@ namespace Sudoku
             {
                     for (int c = 1; c <= t.M; c++)                    
                         if (t.Cells[pair.i, pair.j].IsCandidate(c))
-                            t.Cells[pair.i, pair.j].SetColor(c, 0);
+                            t.Cells[pair.i, pair.j].SetColor(c, (int)GUIColors.Black);
             }
 
             // Setting the only correct value in the cell.
@@ -133,7 +133,7 @@ namespace Sudoku
             // Reset background colors of the whole table
             foreach (SudokuCell cell in t.Cells)
             {
-                cell.BackGroundColor = 3;
+                cell.BackGroundColor = (int)GUIColors.Gray;
             }
 
             #endregion

@@ -493,10 +493,10 @@ namespace Sudoku
 			{
 				for (int j = 0; j < t.M; j++)
 				{
-					t.Cells[i, j].BackGroundColor = 3;
+					t.Cells[i, j].BackGroundColor = (int)GUIColors.Gray;
 					for (int k = 1; k <= t.M; k++)
 					{
-						t.Cells[i, j].SetColor(k, 0);
+						t.Cells[i, j].SetColor(k, (int)GUIColors.Black);
 					}
 				}
 			}
@@ -515,7 +515,7 @@ namespace Sudoku
 						int num = this.greenCandidateCells[0].j / t.N * t.N;
 						while (this.greenCandidateCells[0].j / t.N == num / t.N)
 						{
-							t.Cells[i, num].BackGroundColor = 4;
+							t.Cells[i, num].BackGroundColor = (int)GUIColors.DarkBlue;
 							num++;
 						}
 						i++;
@@ -524,13 +524,13 @@ namespace Sudoku
 				}
 				for (int l = 0; l < t.M; l++)
 				{
-					t.Cells[l, this.greenCandidateCells[0].j].BackGroundColor = 4;
+					t.Cells[l, this.greenCandidateCells[0].j].BackGroundColor = (int)GUIColors.DarkBlue;
 				}
 				return;
 			}
 			for (int m = 0; m < t.M; m++)
 			{
-				t.Cells[this.greenCandidateCells[0].i, m].BackGroundColor = 4;
+				t.Cells[this.greenCandidateCells[0].i, m].BackGroundColor = (int)GUIColors.DarkBlue;
 			}
 		}
 	}
