@@ -173,8 +173,8 @@ namespace Sudoku
         //create the pattern and apply or add it.
         private void CreatePatternRow(bool[] test, int r, int c1, int c2)
         {
-            List<IntPair> refc = new List<IntPair>();
-            List<int> refn = new List<int>();
+            List<IntPair> redCells = new List<IntPair>();
+            List<int> redValues = new List<int>();
 
             int[] diffs = new int[2];
             int ii = 0;
@@ -185,7 +185,7 @@ namespace Sudoku
                     diffs[ii++] = j;
 
             // k counts one entry per cell and candidate, so a cell holding both pair candidates
-            // adds two entries, and refc and refn stay the same length.
+            // adds two entries, and redCells and redValues stay the same length.
             int k = 0;
             for (int l = 0; l < t.M; l++)
                 if (l != c1 && l != c2)
@@ -193,32 +193,32 @@ namespace Sudoku
                         if (t.Cells[r, l].IsCandidate(diffs[m]) && !t.Cells[r, l].IsData())
                         {
                             k++;
-                            refc.Add(new IntPair(r, l));
-                            refn.Add(diffs[m]);
+                            redCells.Add(new IntPair(r, l));
+                            redValues.Add(diffs[m]);
                         }
 
 
             //create pattern
             if (k != 0)
             {
-                List<IntPair> pattergeenc = new List<IntPair>();
-                List<int> pattergreenn = new List<int>();
+                List<IntPair> greenCells = new List<IntPair>();
+                List<int> greenValues = new List<int>();
                 // Each pair cell is listed once for each candidate, so the green lists end up as
                 // (c1,d0), (c2,d0), (c1,d1), (c2,d1), four entries with cells and numbers kept in
                 // step.
                 for (ii = 0; ii < 2; ii++)
                 {
-                    pattergeenc.Add(new IntPair(r, c1));
-                    pattergreenn.Add(diffs[ii]);
-                    pattergeenc.Add(new IntPair(r, c2));
-                    pattergreenn.Add(diffs[ii]);
+                    greenCells.Add(new IntPair(r, c1));
+                    greenValues.Add(diffs[ii]);
+                    greenCells.Add(new IntPair(r, c2));
+                    greenValues.Add(diffs[ii]);
                 }
                 NakedPairPattern p = new NakedPairPattern(
                     0,
-                    pattergreenn,
-                    pattergeenc,
-                    refn,
-                    refc);
+                    greenValues,
+                    greenCells,
+                    redValues,
+                    redCells);
                 //set house type
                 p.HouseType = RectangleTypes.Row;
 
@@ -235,8 +235,8 @@ namespace Sudoku
         /// </summary>
         private void CreatePatternColumn(bool[] test, int c, int c1, int c2)
         {
-            List<IntPair> refc = new List<IntPair>();
-            List<int> refn = new List<int>();
+            List<IntPair> redCells = new List<IntPair>();
+            List<int> redValues = new List<int>();
 
             int[] diffs = new int[2];
             int ii = 0;
@@ -251,26 +251,26 @@ namespace Sudoku
                         if (t.Cells[l, c].IsCandidate(diffs[m]) && !t.Cells[l, c].IsData())
                         {
                             k++;
-                            refc.Add(new IntPair(l, c));
-                            refn.Add(diffs[m]);
+                            redCells.Add(new IntPair(l, c));
+                            redValues.Add(diffs[m]);
                         }
 
             if (k != 0)
             {
-                List<IntPair> pattergeenc = new List<IntPair>();
-                List<int> pattergreenn = new List<int>();
+                List<IntPair> greenCells = new List<IntPair>();
+                List<int> greenValues = new List<int>();
                 for (ii = 0; ii < 2; ii++)
                 {
                     // The IntPair takes (row, column), so the row goes first here.
-                    pattergeenc.Add(new IntPair(c1, c));
-                    pattergreenn.Add(diffs[ii]);
-                    pattergeenc.Add(new IntPair(c2, c));
-                    pattergreenn.Add(diffs[ii]);
+                    greenCells.Add(new IntPair(c1, c));
+                    greenValues.Add(diffs[ii]);
+                    greenCells.Add(new IntPair(c2, c));
+                    greenValues.Add(diffs[ii]);
                 }
                 NakedPairPattern p = new NakedPairPattern(
                     0,
-                    pattergreenn,
-                    pattergeenc, refn, refc);
+                    greenValues,
+                    greenCells, redValues, redCells);
                 //set house type
                 p.HouseType = RectangleTypes.Column;
                 //apply it
@@ -285,8 +285,8 @@ namespace Sudoku
         //create the pattern and apply or add it.
         private void CreatePatternBlock(bool[] test, int ci1, int cj1, int ci2, int cj2)
         {
-            List<IntPair> refc = new List<IntPair>();
-            List<int> refn = new List<int>();
+            List<IntPair> redCells = new List<IntPair>();
+            List<int> redValues = new List<int>();
 
             int[] diffs = new int[2];
             int d = 0;
@@ -307,28 +307,28 @@ namespace Sudoku
                             if (t.Cells[i, j].IsCandidate(diffs[l]) && !t.Cells[i, j].IsData())
                             {
                                 k++;
-                                refc.Add(new IntPair(i, j));
-                                refn.Add(diffs[l]);
+                                redCells.Add(new IntPair(i, j));
+                                redValues.Add(diffs[l]);
                             }
 
             //create pattern
             if (k != 0)
             {
-                List<IntPair> pattergeenc = new List<IntPair>();
-                List<int> pattergreenn = new List<int>();
+                List<IntPair> greenCells = new List<IntPair>();
+                List<int> greenValues = new List<int>();
                 for (d = 0; d < 2; d++)
                 {
-                    pattergeenc.Add(new IntPair(ci1, cj1));
-                    pattergreenn.Add(diffs[d]);
-                    pattergeenc.Add(new IntPair(ci2, cj2));
-                    pattergreenn.Add(diffs[d]);
+                    greenCells.Add(new IntPair(ci1, cj1));
+                    greenValues.Add(diffs[d]);
+                    greenCells.Add(new IntPair(ci2, cj2));
+                    greenValues.Add(diffs[d]);
                 }
                 NakedPairPattern p = new NakedPairPattern(
                     0,
-                    pattergreenn,
-                    pattergeenc,
-                    refn,
-                    refc);
+                    greenValues,
+                    greenCells,
+                    redValues,
+                    redCells);
                 //set house type
                 p.HouseType = RectangleTypes.Box;
 

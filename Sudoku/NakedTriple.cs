@@ -60,10 +60,10 @@ namespace Sudoku {
             for (int j = 0; j < candidateList.Count; j++) {
                 for (int k = j + 1; k < candidateList.Count; k++) {
                     for (int l = k + 1; l < candidateList.Count; l++) {
-                        // num counts how many digits occur in at least one of the three cells;
+                        // digitCount counts the digits that occur in at least one of the three cells;
                         // test marks those digits by value, which is why it has M+1 slots and slot
                         // 0 is unused.
-                        int num = 0;
+                        int digitCount = 0;
                         test = new bool[t.M + 1];
                         List<IntPair> cells = new List<IntPair>();
                         for (int n = 1; n <= t.M; n++)
@@ -78,11 +78,11 @@ namespace Sudoku {
                                 if (t.Cells[candidateList[l].i, candidateList[l].j].IsCandidate(n) && !cells.Contains(candidateList[l]) ) 
                                     cells.Add(candidateList[l]);
                                 test[n] = true;
-                                num++;
+                                digitCount++;
                             }
                         // A triple needs exactly three digits across the three cells. For example
-                        // {1,2}, {2,3} and {1,3} give num = 3 and all three cells.
-                        if (num == 3 && cells.Count==3)
+                        // {1,2}, {2,3} and {1,3} give digitCount = 3 and all three cells.
+                        if (digitCount == 3 && cells.Count==3)
                             CreatePatternRow(test, row, candidateList[j].j, candidateList[k].j, candidateList[l].j);
                     }
                 }
@@ -100,7 +100,7 @@ namespace Sudoku {
             for (int j = 0; j < candidateList.Count; j++) {
                 for (int k = j + 1; k < candidateList.Count; k++) {
                     for (int l = k + 1; l < candidateList.Count; l++) {
-                        int num = 0;
+                        int digitCount = 0;
                         test = new bool[t.M + 1];
                         List<IntPair> cells = new List<IntPair>();
                         for (int n = 1; n <= t.M; n++)
@@ -112,9 +112,9 @@ namespace Sudoku {
                                 if (t.Cells[candidateList[l].i, candidateList[l].j].IsCandidate(n) && !cells.Contains(candidateList[l])) 
                                     cells.Add(candidateList[l]);
                                 test[n] = true;
-                                num++;
+                                digitCount++;
                             }
-                        if (num == 3 && cells.Count == 3)
+                        if (digitCount == 3 && cells.Count == 3)
                             CreatePatternColumn(test, col, candidateList[j].i, candidateList[k].i, candidateList[l].i);
                     }
                 }
@@ -136,7 +136,7 @@ namespace Sudoku {
             for (j = 0; j < candidateList.Count; j++) {
                 for (int k = j + 1; k < candidateList.Count; k++) {
                     for (int l = k + 1; l < candidateList.Count; l++) {
-                        int num = 0;
+                        int digitCount = 0;
                         bool[] test = new bool[t.M + 1];
                         List<IntPair> cells = new List<IntPair>();
                         for (int i = 1; i <= t.M; i++)
@@ -148,9 +148,9 @@ namespace Sudoku {
                                 if (t.Cells[candidateList[l].i, candidateList[l].j].IsCandidate(i) && !cells.Contains(candidateList[l]))
                                     cells.Add(candidateList[l]);
                                 test[i] = true;
-                                num++;
+                                digitCount++;
                             }
-                        if (num == 3 && cells.Count == 3)
+                        if (digitCount == 3 && cells.Count == 3)
                             CreatePatternBlock(test, candidateList[j].i, candidateList[j].j, candidateList[k].i, candidateList[k].j, candidateList[l].i, candidateList[l].j);
                     }
                 }
@@ -159,43 +159,43 @@ namespace Sudoku {
 
         private void CreatePatternRow(bool[] test, int r, int c1, int c2, int c3) {
             int[] actualValues = new int[3];
-            List<IntPair> list = new List<IntPair>();
-            List<int> list2 = new List<int>();
+            List<IntPair> redCells = new List<IntPair>();
+            List<int> redValues = new List<int>();
             int valuesCounter = 0;
             // test has exactly three true entries when called, so actualValues is filled in
             // ascending digit order without overflow.
             for (int i = 1; i <= t.M; i++)
                 if (test[i]) actualValues[valuesCounter++]=i;
-            int num = 0;
+            int redCount = 0;
             // Every other unfilled cell in the row that still holds one of the three digits
             // becomes a removal target, with one entry per cell and digit.
             for (int j = 0; j < t.M; j++) {
                 if (j != c1 && j != c2  && j != c3) {
                     for (int k = 0; k < 3; k++) {
                         if (t.Cells[r, j].IsCandidate(actualValues[k]) && !t.Cells[r, j].IsData()) {
-                            num++;
-                            list.Add(new IntPair(r, j));
-                            list2.Add(actualValues[k]);
+                            redCount++;
+                            redCells.Add(new IntPair(r, j));
+                            redValues.Add(actualValues[k]);
                         }
                     }
                 }
             }
             // No pattern is made when nothing would be removed, so a triple that is already fully
             // applied is not reported again.
-            if (num != 0) {
-                List<IntPair> list3 = new List<IntPair>();
-                List<int> list4 = new List<int>();
-                // The green list pairs each of the three cells with each of the three digits, 9
+            if (redCount != 0) {
+                List<IntPair> greenCells = new List<IntPair>();
+                List<int> greenValues = new List<int>();
+                // The green redCells pairs each of the three cells with each of the three digits, 9
                 // entries in all, even where a cell lacks that digit.
                 for (valuesCounter = 0; valuesCounter < 3; valuesCounter++) {
-                    list3.Add(new IntPair(r, c1));
-                    list4.Add(actualValues[valuesCounter]);
-                    list3.Add(new IntPair(r, c2));
-                    list4.Add(actualValues[valuesCounter]);
-                    list3.Add(new IntPair(r, c3));
-                    list4.Add(actualValues[valuesCounter]);
+                    greenCells.Add(new IntPair(r, c1));
+                    greenValues.Add(actualValues[valuesCounter]);
+                    greenCells.Add(new IntPair(r, c2));
+                    greenValues.Add(actualValues[valuesCounter]);
+                    greenCells.Add(new IntPair(r, c3));
+                    greenValues.Add(actualValues[valuesCounter]);
                 }
-                NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, list4, list3, list2, list);
+                NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, greenValues, greenCells, redValues, redCells);
                 nakedTripleP.HouseType = RectangleTypes.Row;
                 // In manual mode the pattern is applied at once; otherwise it is only collected
                 // for later choice.
@@ -212,37 +212,37 @@ namespace Sudoku {
         /// </summary>
         private void CreatePatternColumn(bool[] test, int c, int c1, int c2, int c3) {
             int[] actualValues = new int[3];
-            List<IntPair> list = new List<IntPair>();
-            List<int> list2 = new List<int>();
+            List<IntPair> redCells = new List<IntPair>();
+            List<int> redValues = new List<int>();
             int valuesCounter = 0;
             for (int i = 1; i <= t.M; i++)
                 if (test[i]) actualValues[valuesCounter++] = i;
-            int num = 0;
+            int redCount = 0;
             for (int j = 0; j < t.M; j++) {
                 // Every other unfilled cell in the column holding one of the three digits is a
                 // removal target.
                 if (j != c1 && j != c2 && j != c3) {
                     for (int k = 0; k < 3; k++) {
                         if (t.Cells[j, c].IsCandidate(actualValues[k]) && !t.Cells[j, c].IsData()) {
-                            num++;
-                            list.Add(new IntPair(j, c));
-                            list2.Add(actualValues[k]);
+                            redCount++;
+                            redCells.Add(new IntPair(j, c));
+                            redValues.Add(actualValues[k]);
                         }
                     }
                 }
             }
-            if (num != 0) {
-                List<IntPair> list3 = new List<IntPair>();
-                List<int> list4 = new List<int>();
+            if (redCount != 0) {
+                List<IntPair> greenCells = new List<IntPair>();
+                List<int> greenValues = new List<int>();
                 for (valuesCounter = 0; valuesCounter < 3; valuesCounter++) {
-                    list3.Add(new IntPair(c1, c));
-                    list4.Add(actualValues[valuesCounter]);
-                    list3.Add(new IntPair(c2, c));
-                    list4.Add(actualValues[valuesCounter]);
-                    list3.Add(new IntPair(c3, c));
-                    list4.Add(actualValues[valuesCounter]);
+                    greenCells.Add(new IntPair(c1, c));
+                    greenValues.Add(actualValues[valuesCounter]);
+                    greenCells.Add(new IntPair(c2, c));
+                    greenValues.Add(actualValues[valuesCounter]);
+                    greenCells.Add(new IntPair(c3, c));
+                    greenValues.Add(actualValues[valuesCounter]);
                 }
-                NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, list4, list3, list2, list);
+                NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, greenValues, greenCells, redValues, redCells);
                 nakedTripleP.HouseType = RectangleTypes.Column;
                 if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve) {
                     AlgorithmManager.Instance.ApplyPattern(nakedTripleP);
@@ -254,8 +254,8 @@ namespace Sudoku {
         }
         private void CreatePatternBlock(bool[] test, int ci1, int cj1, int ci2, int cj2, int ci3, int cj3) {
             int[] actualValues = new int[3];
-            List<IntPair> list = new List<IntPair>();
-            List<int> list2 = new List<int>();
+            List<IntPair> redCells = new List<IntPair>();
+            List<int> redValues = new List<int>();
             // i and j are the top-left corner of the box containing the first triple cell; all
             // three cells lie in that box.
             int i = (ci1 / t.N) * t.N;
@@ -264,7 +264,7 @@ namespace Sudoku {
             int k;
             for (k = 1; k <= t.M; k++)
                 if (test[k]) actualValues[valuesCounter++] = k;
-            int num = 0;
+            int redCount = 0;
             for (k = i; k < i + t.N; k++) {
                 for (int l = j; l < j + t.N; l++) {
                     // Each nested test skips one triple cell; a cell is skipped when both its row
@@ -274,9 +274,9 @@ namespace Sudoku {
                             if (k != ci3 || l != cj3) {
                                 for (int m = 0; m < 3; m++) {
                                     if (t.Cells[k, l].IsCandidate(actualValues[m]) && !t.Cells[k, l].IsData()) {
-                                        num++;
-                                        list.Add(new IntPair(k, l));
-                                        list2.Add(actualValues[m]);
+                                        redCount++;
+                                        redCells.Add(new IntPair(k, l));
+                                        redValues.Add(actualValues[m]);
                                     }
                                 }
                             }
@@ -284,18 +284,18 @@ namespace Sudoku {
                     }
                 }
             }
-            if (num != 0) {
-                List<IntPair> list3 = new List<IntPair>();
-                List<int> list4 = new List<int>();
+            if (redCount != 0) {
+                List<IntPair> greenCells = new List<IntPair>();
+                List<int> greenValues = new List<int>();
                 for (valuesCounter = 0; valuesCounter < 3; valuesCounter++) {
-                    list3.Add(new IntPair(ci1, cj1));
-                    list4.Add(actualValues[valuesCounter]);
-                    list3.Add(new IntPair(ci2, cj2));
-                    list4.Add(actualValues[valuesCounter]);
-                    list3.Add(new IntPair(ci3, cj3));
-                    list4.Add(actualValues[valuesCounter]);
+                    greenCells.Add(new IntPair(ci1, cj1));
+                    greenValues.Add(actualValues[valuesCounter]);
+                    greenCells.Add(new IntPair(ci2, cj2));
+                    greenValues.Add(actualValues[valuesCounter]);
+                    greenCells.Add(new IntPair(ci3, cj3));
+                    greenValues.Add(actualValues[valuesCounter]);
                 }
-                NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, list4, list3, list2, list);
+                NakedTriplePattern nakedTripleP = new NakedTriplePattern(0, greenValues, greenCells, redValues, redCells);
                 nakedTripleP.HouseType = RectangleTypes.Box;
                 if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve) {
                     AlgorithmManager.Instance.ApplyPattern(nakedTripleP);

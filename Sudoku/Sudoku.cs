@@ -44,40 +44,40 @@ namespace Sudoku
 			{
 				for (int i = j + 1; i < list.Count; i++)
 				{
-					for (int num = i + 1; num < list.Count; num++)
+					for (int l = i + 1; l < list.Count; l++)
 					{
-						for (int num2 = num + 1; num2 < list.Count; num2++)
+						for (int m = l + 1; m < list.Count; m++)
 						{
-							int num3 = 0;
-							bool[] array = new bool[this.t.M + 1];
-							List<IntPair> list2 = new List<IntPair>();
+							int digitCount = 0;
+							bool[] test = new bool[this.t.M + 1];
+							List<IntPair> cells = new List<IntPair>();
 							for (int k = 1; k <= this.t.M; k++)
 							{
-								if (this.t.Cells[list[j].i, list[j].j].IsCandidate(k) || this.t.Cells[list[i].i, list[i].j].IsCandidate(k) || this.t.Cells[list[num].i, list[num].j].IsCandidate(k) || this.t.Cells[list[num2].i, list[num2].j].IsCandidate(k))
+								if (this.t.Cells[list[j].i, list[j].j].IsCandidate(k) || this.t.Cells[list[i].i, list[i].j].IsCandidate(k) || this.t.Cells[list[l].i, list[l].j].IsCandidate(k) || this.t.Cells[list[m].i, list[m].j].IsCandidate(k))
 								{
-									if (this.t.Cells[list[j].i, list[j].j].IsCandidate(k) && !list2.Contains(list[j]))
+									if (this.t.Cells[list[j].i, list[j].j].IsCandidate(k) && !cells.Contains(list[j]))
 									{
-										list2.Add(list[j]);
+										cells.Add(list[j]);
 									}
-									if (this.t.Cells[list[i].i, list[i].j].IsCandidate(k) && !list2.Contains(list[i]))
+									if (this.t.Cells[list[i].i, list[i].j].IsCandidate(k) && !cells.Contains(list[i]))
 									{
-										list2.Add(list[i]);
+										cells.Add(list[i]);
 									}
-									if (this.t.Cells[list[num].i, list[num].j].IsCandidate(k) && !list2.Contains(list[num]))
+									if (this.t.Cells[list[l].i, list[l].j].IsCandidate(k) && !cells.Contains(list[l]))
 									{
-										list2.Add(list[num]);
+										cells.Add(list[l]);
 									}
-									if (this.t.Cells[list[num2].i, list[num2].j].IsCandidate(k) && !list2.Contains(list[num2]))
+									if (this.t.Cells[list[m].i, list[m].j].IsCandidate(k) && !cells.Contains(list[m]))
 									{
-										list2.Add(list[num2]);
+										cells.Add(list[m]);
 									}
-									array[k] = true;
-									num3++;
+									test[k] = true;
+									digitCount++;
 								}
 							}
-							if (num3 == 4 && list2.Count == 4)
+							if (digitCount == 4 && cells.Count == 4)
 							{
-								this.CreatePatternRow(array, row, list[j].j, list[i].j, list[num].j, list[num2].j);
+								this.CreatePatternRow(test, row, list[j].j, list[i].j, list[l].j, list[m].j);
 							}
 						}
 					}
@@ -99,40 +99,40 @@ namespace Sudoku
 			{
 				for (int i = j + 1; i < list.Count; i++)
 				{
-					for (int num = i + 1; num < list.Count; num++)
+					for (int l = i + 1; l < list.Count; l++)
 					{
-						for (int num2 = num + 1; num2 < list.Count; num2++)
+						for (int m = l + 1; m < list.Count; m++)
 						{
-							int num3 = 0;
-							bool[] array = new bool[this.t.M + 1];
-							List<IntPair> list2 = new List<IntPair>();
+							int digitCount = 0;
+							bool[] test = new bool[this.t.M + 1];
+							List<IntPair> cells = new List<IntPair>();
 							for (int k = 1; k <= this.t.M; k++)
 							{
-								if (this.t.Cells[list[j].i, list[j].j].IsCandidate(k) || this.t.Cells[list[i].i, list[i].j].IsCandidate(k) || this.t.Cells[list[num].i, list[num].j].IsCandidate(k) || this.t.Cells[list[num2].i, list[num2].j].IsCandidate(k))
+								if (this.t.Cells[list[j].i, list[j].j].IsCandidate(k) || this.t.Cells[list[i].i, list[i].j].IsCandidate(k) || this.t.Cells[list[l].i, list[l].j].IsCandidate(k) || this.t.Cells[list[m].i, list[m].j].IsCandidate(k))
 								{
-									if (this.t.Cells[list[j].i, list[j].j].IsCandidate(k) && !list2.Contains(list[j]))
+									if (this.t.Cells[list[j].i, list[j].j].IsCandidate(k) && !cells.Contains(list[j]))
 									{
-										list2.Add(list[j]);
+										cells.Add(list[j]);
 									}
-									if (this.t.Cells[list[i].i, list[i].j].IsCandidate(k) && !list2.Contains(list[i]))
+									if (this.t.Cells[list[i].i, list[i].j].IsCandidate(k) && !cells.Contains(list[i]))
 									{
-										list2.Add(list[i]);
+										cells.Add(list[i]);
 									}
-									if (this.t.Cells[list[num].i, list[num].j].IsCandidate(k) && !list2.Contains(list[num]))
+									if (this.t.Cells[list[l].i, list[l].j].IsCandidate(k) && !cells.Contains(list[l]))
 									{
-										list2.Add(list[num]);
+										cells.Add(list[l]);
 									}
-									if (this.t.Cells[list[num2].i, list[num2].j].IsCandidate(k) && !list2.Contains(list[num2]))
+									if (this.t.Cells[list[m].i, list[m].j].IsCandidate(k) && !cells.Contains(list[m]))
 									{
-										list2.Add(list[num2]);
+										cells.Add(list[m]);
 									}
-									array[k] = true;
-									num3++;
+									test[k] = true;
+									digitCount++;
 								}
 							}
-							if (num3 == 4 && list2.Count == 4)
+							if (digitCount == 4 && cells.Count == 4)
 							{
-								this.CreatePatternColumn(array, col, list[j].i, list[i].i, list[num].i, list[num2].i);
+								this.CreatePatternColumn(test, col, list[j].i, list[i].i, list[l].i, list[m].i);
 							}
 						}
 					}
@@ -145,14 +145,14 @@ namespace Sudoku
 			List<IntPair> list = new List<IntPair>();
 			for (int i = bi * this.t.N; i / this.t.N == bi; i++)
 			{
-				int num = bj * this.t.N;
-				while (num / this.t.N == bj)
+				int j = bj * this.t.N;
+				while (j / this.t.N == bj)
 				{
-					if (!this.t.Cells[i, num].IsData() && this.t.Cells[i, num].CandidatesNumber >= 2 && this.t.Cells[i, num].CandidatesNumber <= 4)
+					if (!this.t.Cells[i, j].IsData() && this.t.Cells[i, j].CandidatesNumber >= 2 && this.t.Cells[i, j].CandidatesNumber <= 4)
 					{
-						list.Add(new IntPair(i, num));
+						list.Add(new IntPair(i, j));
 					}
-					num++;
+					j++;
 				}
 			}
 			for (int j = 0; j < list.Count; j++)
@@ -163,36 +163,36 @@ namespace Sudoku
 					{
 						for (int m = l + 1; m < list.Count; m++)
 						{
-							int num = 0;
-							bool[] array = new bool[this.t.M + 1];
-							List<IntPair> list2 = new List<IntPair>();
+							int digitCount = 0;
+							bool[] test = new bool[this.t.M + 1];
+							List<IntPair> cells = new List<IntPair>();
 							for (int n = 1; n <= this.t.M; n++)
 							{
 								if (this.t.Cells[list[j].i, list[j].j].IsCandidate(n) || this.t.Cells[list[k].i, list[k].j].IsCandidate(n) || this.t.Cells[list[l].i, list[l].j].IsCandidate(n) || this.t.Cells[list[m].i, list[m].j].IsCandidate(n))
 								{
-									if (this.t.Cells[list[j].i, list[j].j].IsCandidate(n) && !list2.Contains(list[j]))
+									if (this.t.Cells[list[j].i, list[j].j].IsCandidate(n) && !cells.Contains(list[j]))
 									{
-										list2.Add(list[j]);
+										cells.Add(list[j]);
 									}
-									if (this.t.Cells[list[k].i, list[k].j].IsCandidate(n) && !list2.Contains(list[k]))
+									if (this.t.Cells[list[k].i, list[k].j].IsCandidate(n) && !cells.Contains(list[k]))
 									{
-										list2.Add(list[k]);
+										cells.Add(list[k]);
 									}
-									if (this.t.Cells[list[l].i, list[l].j].IsCandidate(n) && !list2.Contains(list[l]))
+									if (this.t.Cells[list[l].i, list[l].j].IsCandidate(n) && !cells.Contains(list[l]))
 									{
-										list2.Add(list[l]);
+										cells.Add(list[l]);
 									}
-									if (this.t.Cells[list[m].i, list[m].j].IsCandidate(n) && !list2.Contains(list[m]))
+									if (this.t.Cells[list[m].i, list[m].j].IsCandidate(n) && !cells.Contains(list[m]))
 									{
-										list2.Add(list[m]);
+										cells.Add(list[m]);
 									}
-									array[n] = true;
-									num++;
+									test[n] = true;
+									digitCount++;
 								}
 							}
-							if (num == 4 && list2.Count == 4)
+							if (digitCount == 4 && cells.Count == 4)
 							{
-								this.CreatePatternBlock(array, list[j].i, list[j].j, list[k].i, list[k].j, list[l].i, list[l].j, list[m].i, list[m].j);
+								this.CreatePatternBlock(test, list[j].i, list[j].j, list[k].i, list[k].j, list[l].i, list[l].j, list[m].i, list[m].j);
 							}
 						}
 					}
@@ -215,62 +215,62 @@ namespace Sudoku
 			{
 				this.TestCellInColumn(i);
 			}
-			for (int num = 0; num < this.t.N; num++)
+			for (int bi = 0; bi < this.t.N; bi++)
 			{
-				for (int num2 = 0; num2 < this.t.N; num2++)
+				for (int bj = 0; bj < this.t.N; bj++)
 				{
-					this.TestCellInBox(num, num2);
+					this.TestCellInBox(bi, bj);
 				}
 			}
 		}
 
 		private void CreatePatternRow(bool[] test, int r, int c1, int c2, int c3, int c4)
 		{
-			List<IntPair> list = new List<IntPair>();
-			List<int> list2 = new List<int>();
-			int[] array = new int[4];
+			List<IntPair> redCells = new List<IntPair>();
+			List<int> redValues = new List<int>();
+			int[] actualValues = new int[4];
 			int i = 0;
 			for (int j = 1; j <= this.t.M; j++)
 			{
 				if (test[j])
 				{
-					array[i++] = j;
+					actualValues[i++] = j;
 				}
 			}
-			int num = 0;
+			int redCount = 0;
 			for (int j = 0; j < this.t.M; j++)
 			{
 				if (j != c1 && j != c2 && j != c3 && j != c4)
 				{
 					for (i = 0; i < 4; i++)
 					{
-						if (this.t.Cells[r, j].IsCandidate(array[i]) && !this.t.Cells[r, j].IsData())
+						if (this.t.Cells[r, j].IsCandidate(actualValues[i]) && !this.t.Cells[r, j].IsData())
 						{
-							num++;
-							list.Add(new IntPair(r, j));
-							list2.Add(array[i]);
+							redCount++;
+							redCells.Add(new IntPair(r, j));
+							redValues.Add(actualValues[i]);
 						}
 					}
 				}
 			}
-			if (num != 0)
+			if (redCount != 0)
 			{
-				List<IntPair> list3 = new List<IntPair>();
-				List<int> list4 = new List<int>();
+				List<IntPair> greenCells = new List<IntPair>();
+				List<int> greenValues = new List<int>();
 				i = 0;
 				while (i < 4)
 				{
-					list3.Add(new IntPair(r, c1));
-					list4.Add(array[i]);
-					list3.Add(new IntPair(r, c2));
-					list4.Add(array[i]);
-					list3.Add(new IntPair(r, c3));
-					list4.Add(array[i]);
-					list3.Add(new IntPair(r, c4));
-					list4.Add(array[i]);
+					greenCells.Add(new IntPair(r, c1));
+					greenValues.Add(actualValues[i]);
+					greenCells.Add(new IntPair(r, c2));
+					greenValues.Add(actualValues[i]);
+					greenCells.Add(new IntPair(r, c3));
+					greenValues.Add(actualValues[i]);
+					greenCells.Add(new IntPair(r, c4));
+					greenValues.Add(actualValues[i]);
 					i++;
 				}
-				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, list4, list3, list2, list);
+				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, greenValues, greenCells, redValues, redCells);
 				nakedQuadPattern.HouseType = RectangleTypes.Row;
 				if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
 				{
@@ -285,51 +285,51 @@ namespace Sudoku
 
 		private void CreatePatternColumn(bool[] test, int c, int c1, int c2, int c3, int c4)
 		{
-			List<IntPair> list = new List<IntPair>();
-			List<int> list2 = new List<int>();
-			int[] array = new int[4];
+			List<IntPair> redCells = new List<IntPair>();
+			List<int> redValues = new List<int>();
+			int[] actualValues = new int[4];
 			int i = 0;
 			for (int j = 1; j <= this.t.M; j++)
 			{
 				if (test[j])
 				{
-					array[i++] = j;
+					actualValues[i++] = j;
 				}
 			}
-			int num = 0;
+			int redCount = 0;
 			for (int j = 0; j < this.t.M; j++)
 			{
 				if (j != c1 && j != c2 && j != c3 && j != c4)
 				{
 					for (i = 0; i < 4; i++)
 					{
-						if (this.t.Cells[j, c].IsCandidate(array[i]) && !this.t.Cells[j, c].IsData())
+						if (this.t.Cells[j, c].IsCandidate(actualValues[i]) && !this.t.Cells[j, c].IsData())
 						{
-							num++;
-							list.Add(new IntPair(j, c));
-							list2.Add(array[i]);
+							redCount++;
+							redCells.Add(new IntPair(j, c));
+							redValues.Add(actualValues[i]);
 						}
 					}
 				}
 			}
-			if (num != 0)
+			if (redCount != 0)
 			{
-				List<IntPair> list3 = new List<IntPair>();
-				List<int> list4 = new List<int>();
+				List<IntPair> greenCells = new List<IntPair>();
+				List<int> greenValues = new List<int>();
 				i = 0;
 				while (i < 4)
 				{
-					list3.Add(new IntPair(c1, c));
-					list4.Add(array[i]);
-					list3.Add(new IntPair(c2, c));
-					list4.Add(array[i]);
-					list3.Add(new IntPair(c3, c));
-					list4.Add(array[i]);
-					list3.Add(new IntPair(c4, c));
-					list4.Add(array[i]);
+					greenCells.Add(new IntPair(c1, c));
+					greenValues.Add(actualValues[i]);
+					greenCells.Add(new IntPair(c2, c));
+					greenValues.Add(actualValues[i]);
+					greenCells.Add(new IntPair(c3, c));
+					greenValues.Add(actualValues[i]);
+					greenCells.Add(new IntPair(c4, c));
+					greenValues.Add(actualValues[i]);
 					i++;
 				}
-				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, list4, list3, list2, list);
+				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, greenValues, greenCells, redValues, redCells);
 				nakedQuadPattern.HouseType = RectangleTypes.Column;
 				if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
 				{
@@ -344,23 +344,23 @@ namespace Sudoku
 
 		private void CreatePatternBlock(bool[] test, int ci1, int cj1, int ci2, int cj2, int ci3, int cj3, int ci4, int cj4)
 		{
-			List<IntPair> list = new List<IntPair>();
-			List<int> list2 = new List<int>();
-			int[] array = new int[4];
-			int num = ci1 / this.t.N * this.t.N;
-			int num2 = cj1 / this.t.N * this.t.N;
+			List<IntPair> redCells = new List<IntPair>();
+			List<int> redValues = new List<int>();
+			int[] actualValues = new int[4];
+			int boxRow = ci1 / this.t.N * this.t.N;
+			int boxCol = cj1 / this.t.N * this.t.N;
 			int i = 0;
 			for (int j = 1; j <= this.t.M; j++)
 			{
 				if (test[j])
 				{
-					array[i++] = j;
+					actualValues[i++] = j;
 				}
 			}
-			int num3 = 0;
-			for (int j = num; j < num + this.t.N; j++)
+			int redCount = 0;
+			for (int j = boxRow; j < boxRow + this.t.N; j++)
 			{
-				for (int k = num2; k < num2 + this.t.N; k++)
+				for (int k = boxCol; k < boxCol + this.t.N; k++)
 				{
 					if (j != ci1 || k != cj1)
 					{
@@ -372,11 +372,11 @@ namespace Sudoku
 								{
 									for (i = 0; i < 4; i++)
 									{
-										if (this.t.Cells[j, k].IsCandidate(array[i]) && !this.t.Cells[j, k].IsData())
+										if (this.t.Cells[j, k].IsCandidate(actualValues[i]) && !this.t.Cells[j, k].IsData())
 										{
-											num3++;
-											list.Add(new IntPair(j, k));
-											list2.Add(array[i]);
+											redCount++;
+											redCells.Add(new IntPair(j, k));
+											redValues.Add(actualValues[i]);
 										}
 									}
 								}
@@ -385,24 +385,24 @@ namespace Sudoku
 					}
 				}
 			}
-			if (num3 != 0)
+			if (redCount != 0)
 			{
-				List<IntPair> list3 = new List<IntPair>();
-				List<int> list4 = new List<int>();
+				List<IntPair> greenCells = new List<IntPair>();
+				List<int> greenValues = new List<int>();
 				i = 0;
 				while (i < 4)
 				{
-					list3.Add(new IntPair(ci1, cj1));
-					list4.Add(array[i]);
-					list3.Add(new IntPair(ci2, cj2));
-					list4.Add(array[i]);
-					list3.Add(new IntPair(ci3, cj3));
-					list4.Add(array[i]);
-					list3.Add(new IntPair(ci4, cj4));
-					list4.Add(array[i]);
+					greenCells.Add(new IntPair(ci1, cj1));
+					greenValues.Add(actualValues[i]);
+					greenCells.Add(new IntPair(ci2, cj2));
+					greenValues.Add(actualValues[i]);
+					greenCells.Add(new IntPair(ci3, cj3));
+					greenValues.Add(actualValues[i]);
+					greenCells.Add(new IntPair(ci4, cj4));
+					greenValues.Add(actualValues[i]);
 					i++;
 				}
-				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, list4, list3, list2, list);
+				NakedQuadPattern nakedQuadPattern = new NakedQuadPattern(0, greenValues, greenCells, redValues, redCells);
 				nakedQuadPattern.HouseType = RectangleTypes.Box;
 				if (AlgorithmManager.Instance.SolveState == SolveStates.AlgorithmSolve)
 				{
@@ -460,12 +460,11 @@ namespace Sudoku
 			this.redCandidates = new List<int>();
 			this.redCandidateCells = new List<IntPair>();
 			this.text = "";
-			RectangleTypes rectangleTypes = houseType;
-			if (rectangleTypes != RectangleTypes.Row)
+			if (houseType != RectangleTypes.Row)
 			{
-				if (rectangleTypes != RectangleTypes.Column)
+				if (houseType != RectangleTypes.Column)
 				{
-					if (rectangleTypes != RectangleTypes.Box)
+					if (houseType != RectangleTypes.Box)
 					{
 						return;
 					}
@@ -500,23 +499,22 @@ namespace Sudoku
 					}
 				}
 			}
-			RectangleTypes rectangleTypes = this.houseType;
-			if (rectangleTypes != RectangleTypes.Row)
+			if (this.houseType != RectangleTypes.Row)
 			{
-				if (rectangleTypes != RectangleTypes.Column)
+				if (this.houseType != RectangleTypes.Column)
 				{
-					if (rectangleTypes != RectangleTypes.Box)
+					if (this.houseType != RectangleTypes.Box)
 					{
 						return;
 					}
 					int i = this.greenCandidateCells[0].i / t.N * t.N;
 					while (this.greenCandidateCells[0].i / t.N == i / t.N)
 					{
-						int num = this.greenCandidateCells[0].j / t.N * t.N;
-						while (this.greenCandidateCells[0].j / t.N == num / t.N)
+						int j = this.greenCandidateCells[0].j / t.N * t.N;
+						while (this.greenCandidateCells[0].j / t.N == j / t.N)
 						{
-							t.Cells[i, num].BackGroundColor = (int)GUIColors.DarkBlue;
-							num++;
+							t.Cells[i, j].BackGroundColor = (int)GUIColors.DarkBlue;
+							j++;
 						}
 						i++;
 					}

@@ -414,7 +414,7 @@ public class SudokuTable : ICloneable
 
 			SudokuTableInit(); // Initialization
 
-			// Initailze table
+			// Initialize table
 			for (int i=0; i<m; i++)
 				for (int j=0; j<m; j++)
 					for (int k=1; k<=m; k++)
@@ -448,7 +448,7 @@ public class SudokuTable : ICloneable
 							}
 						else if (chars[i].Length == 1)
 							{
-							setCellData(row,col++,Convert.ToInt32(chars[i].ToString()));
+							setCellData(row,col++,Convert.ToInt32(chars[i]));
 							}
 						else
 							{
@@ -471,7 +471,7 @@ public class SudokuTable : ICloneable
 		}
 
 	/// <summary>
-	/// This type of file stores a sudoku sizew lenx sizew long strings, which 
+	/// This type of file stores a sudoku in size x size strings, which 
 	/// are seperated by spaces. the strings can contain char '{,}'. The format
 	/// description is at: http://www.setbb.com/phpbb/viewtopic.php?p=3221
 	/// </summary>
@@ -502,7 +502,7 @@ public class SudokuTable : ICloneable
 
 						SudokuTableInit(); // Initialization
 
-						// Initailze table
+						// Initialize table
 						for (int i=0; i<m; i++)
 							for (int j=0; j<m; j++)
 								for (int k=1; k<=m; k++)
@@ -525,14 +525,14 @@ public class SudokuTable : ICloneable
 							// values above 9 can be written.
 							if (chars[i] != String.Empty)
 								{
-								string[] chid = chars[i].Split(',');
+								string[] candidates = chars[i].Split(',');
 
-								for (int j=0; j<chid.Length; j++)
-									cells[row,col].AddCandidate(Convert.ToInt32(chid[j].ToString()));
+								for (int j=0; j<candidates.Length; j++)
+									cells[row,col].AddCandidate(Convert.ToInt32(candidates[j]));
 								}
 							}
 						else
-							setCellData(row,col,Convert.ToInt32(chars[i].ToString()));
+							setCellData(row,col,Convert.ToInt32(chars[i]));
 
 						col++;
 						}
